@@ -10,7 +10,10 @@ namespace Translator.Tests
         [Fact]
         public void GetStringGivesEnglishTextAndQuestionMarksForUnknownKey()
         {
-            Assert.Equal("OK", ResourceMngr.GetString("OK"));
+            Assert.Equal("Cancel", ResourceMngr.GetString("CancelStr"));
+            // The stored "\n" escape comes back as a real line break.
+            Assert.Equal("No NMx host name is set." + System.Environment.NewLine + "Set it in Settings > Connection.",
+                         ResourceMngr.GetString("RecallErrorMsg2"));
             Assert.Equal("???", ResourceMngr.GetString("NO_SUCH_KEY_ANYWHERE"));
         }
 
