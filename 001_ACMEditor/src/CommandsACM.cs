@@ -158,7 +158,7 @@ namespace ACMEditor
       // application is opened.
       writeSetupCommand(writer, "INST:SEL", "TOP_MENU");
       writeSetupCommand(writer, "INST:STAT", "ON");
-      writeSetupCommand(writer, "TOPM:UNIT:SEL", OTDR.FiberMode == FiberMode.Single ? "SM" : "MM");
+      writeSetupCommand(writer, "TOPM:UNIT:SEL", OTDR.FiberMode == FiberMode.SM ? "SM" : "MM");
       writeSetupCommand(writer, "INST:SEL", "OTDR_STD");
       writeSetupCommand(writer, "INST:STAT", "ON");
       writeSetupCommand(writer, "SENS:CONC", "0");
@@ -168,7 +168,7 @@ namespace ACMEditor
       writeSetupCommand(writer, "SENS:ANAL:AUTO", "0");
 
       // Ten header fields in fixed order; the last is always empty. Any flag other than BC or RC
-      // is written as "OT", and any direction other than Forward as "1".
+      // is written as "OT", and any direction other than AB as "1".
       List<string> strings = new List<string>() {
         OTDR.OtdrHeaderFlag == DataFlag.BC ? "BC" : 
           (OTDR.OtdrHeaderFlag == DataFlag.RC ? "RC" : "OT"),
@@ -177,7 +177,7 @@ namespace ACMEditor
         OTDR.OtdrHeaderCableCode,
         OTDR.OtdrHeaderLocationA,
         OTDR.OtdrHeaderLocationB,
-        OTDR.OtdrHeaderDirection == Direction.Forward ? "0" : "1",
+        OTDR.OtdrHeaderDirection == Direction.AB ? "0" : "1",
         OTDR.OtdrHeaderOperator,
         OTDR.OtdrHeaderComment,
         "",
@@ -189,21 +189,21 @@ namespace ACMEditor
       // A Reso value outside these three writes no resolution command.
       switch (OTDR.Reso)
       {
-        case Reso.Sparse:
+        case Reso.Low:
           writeSetupCommand(writer, "SOUR:RES", "0");
           break;
         case Reso.Medium:
           writeSetupCommand(writer, "SOUR:RES", "1");
           break;
-        case Reso.Dense:
+        case Reso.High:
           writeSetupCommand(writer, "SOUR:RES", "2");
           break;
       }
       writeSetupCommand(writer, "SOUR:PULS", OTDR.PulseWidth.ToString());
-      // Enhancement is "1" only when dead-zone setting is on and the dead zone is Nm25.
+      // Enhancement is "1" only when dead-zone setting is on and the dead zone is ER.
       if(OTDR.IsDeadZoneSetting)
       {
-        writeSetupCommand(writer, "SOUR:PULS:ENH", OTDR.DeadZone == DeadZone.Nm25 ? "1" : "0");
+        writeSetupCommand(writer, "SOUR:PULS:ENH", OTDR.DeadZone == DeadZone.ER ? "1" : "0");
       }
       else
       {

@@ -153,8 +153,8 @@ namespace OBT_GUI
                 acm.AddCommand(new ACMEditor.CommentCommand("SEEK", seekOTDR.saveACMSettings()));
                 acm.AddCommand(new ACMEditor.InitCommand());
                 acm.AddCommand(new ACMEditor.SetupOTDR(seekOTDR));
-                // A true argument marks the run as a preview in standalone preview mode.
-                acm.AddCommand(new ACMEditor.RunCommand(seekOTDR.TestMode == TestMode.OTDRStandalonePreview));
+                // A true argument runs the automatic measurement (INIT:AUT) in Auto test mode.
+                acm.AddCommand(new ACMEditor.RunCommand(seekOTDR.TestMode == TestMode.Auto));
                 acm.AddCommand(new ACMEditor.SaveCommand(seekOTDR.FileNameSOR));
                 acm.ExportACM(fileName);
                 seekOTDR.UnsavedChanges = false;

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using Translator;
+using OBTEditor;
 
 namespace VIPEditor
 {

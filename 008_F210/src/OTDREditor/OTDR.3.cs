@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.IO;
-using VELTEVAN_OTDR_PARSER;
 
 namespace OTDREditor
 {
