@@ -9,7 +9,7 @@ using Translator;
 using OBTEditor;
 using GongSolutions.Wpf.DragDrop;
 
-namespace OBT_GUI
+namespace OBT_GUI.DataContext
 {
 	internal class AppMode
 	{
@@ -71,9 +71,9 @@ namespace OBT_GUI
 	/// </summary>
 	public class AppModeCommandViewModel : ICommand
 	{
-		private readonly Action _action;
+		private readonly System.Action _action;
 
-		public AppModeCommandViewModel(Action action)
+		public AppModeCommandViewModel(System.Action action)
 		{
 			_action = action;
 		}

@@ -24,12 +24,13 @@ namespace OBT_GUI
         public SyncAnalysisJudgeControl(System.Object model)
 		{
 			InitializeComponent();
-			this.DataContext = model;
 
             // The handler stays subscribed to the shared resource manager for as long as that
             // manager lives, so every control created keeps receiving language updates.
             Translator.ResourceMngr.NotifyObservers += new Translator.NotifyHandler(this.UpdateLanguage);
             this.UpdateLanguage();
+			// After the lists exist, so the combo boxes' bound indexes select the model's values.
+			this.DataContext = model;
         }
 
         private void UpdateLanguage()

@@ -49,6 +49,22 @@ namespace OBT_GUI.Applications.Optical {
             }
         }
 
+        /// <summary>
+        /// A new module selection gives the application new resources: the editor follows the
+        /// module of the first selected one, as in the constructor.
+        /// </summary>
+        private void app_AvailableResources(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "AvailableResources")
+            {
+                ObservableCollection<ModuleResource> selectedResources = (sender as OBTEditor.ApplicationCommand).getSelectedResources();
+                if (selectedResources.Count > 0 && oltsEditor.Instrument != selectedResources[0].ModuleType) {
+                    oltsEditor.Instrument = selectedResources[0].ModuleType;
+                    oltsEditor.updateOltsLSWavelength();
+                }
+            }
+        }
+
         private void updateLanguageStrings()
         {
             textBlockNewEdit.Text = Translator.ResourceMngr.GetString("CreateFileStr");

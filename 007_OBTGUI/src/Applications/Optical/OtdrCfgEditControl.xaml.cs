@@ -44,6 +44,21 @@ namespace OBT_GUI.Applications.Optical {
             }
         }
 
+        /// <summary>
+        /// A new module selection gives the application new resources: the editor follows the
+        /// module of the first selected one, as in the constructor.
+        /// </summary>
+        private void app_AvailableResources(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "AvailableResources")
+            {
+                ObservableCollection<ModuleResource> selectedResources = (sender as OBTEditor.ApplicationCommand).getSelectedResources();
+                if (selectedResources.Count > 0) {
+                    otdrEditor.Instrument = (OTDREditor.Instrument) selectedResources[0].ModuleType;
+                }
+            }
+        }
+
         private void updateLanguageStrings()
         {
             textBlockNewEdit.Text = Translator.ResourceMngr.GetString("CreateFileStr");

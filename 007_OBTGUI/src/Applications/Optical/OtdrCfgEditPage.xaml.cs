@@ -1,6 +1,5 @@
 using System.Windows.Controls;
-using OBT_GUI.Utils;
-using static Translator;
+using Translator;
 
 namespace OBT_GUI.Applications.Optical
 {
