@@ -6,7 +6,7 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Xml;
-using TRANSLATOR;
+using Translator;
 
 namespace OBTEditor
 {
