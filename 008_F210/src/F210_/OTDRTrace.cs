@@ -1,4 +1,3 @@
-using YDConstDef;
 using System.Xml.Serialization;
 using System.Drawing;
 ///<summary>

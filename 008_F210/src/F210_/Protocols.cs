@@ -275,11 +275,6 @@ namespace F210_
     };
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct SOR_MAP
-    {
-    };
-
-    [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct SOR_GEN
     { 
         public string strGeneralID;
@@ -298,11 +293,6 @@ namespace F210_
         public Int32 iUserOffsetDis;
         public string strOperator;
         public string strComment;
-    };
-
-    [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct SOR_SUP
-    {
     };
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -425,11 +415,6 @@ namespace F210_
         /// </summary>
         public SOR_DAT_SCALEFACTORINFO[] pScaleFactorInfo;
     }
-
-    [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct SOR_SPC
-    {
-    };
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct SOR_CHK
