@@ -367,6 +367,11 @@ namespace OBT_GUI
                     if (obt.CommandTree.canInsert(copyData.Type))
                     {
                         OBTEditor.Command newCommand = copyData.createCommand(obt, obt.CommandTree);
+                        if (newCommand == null)
+                        {
+                            MessageBox.Show(string.Format(Translator.ResourceMngr.GetString("CopyError"), obt.CommandTree.commandName), Translator.ResourceMngr.GetString("CopyErrorTitle"));
+                            return;
+                        }
                         obt.CommandTree.Commands.Add(newCommand);
 
                         newCommand.added();
@@ -423,7 +428,7 @@ namespace OBT_GUI
         private void applicationsTree_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
             // Group nodes are not CommandType, so they return early before the cast.
-            if (((TreeView)sender).SelectedItem.GetType().Name.Equals("ApplicationGroup"))
+            if (((TreeView)sender).SelectedItem == null || ((TreeView)sender).SelectedItem.GetType().Name.Equals("ApplicationGroup"))
             {
                 return;
             }

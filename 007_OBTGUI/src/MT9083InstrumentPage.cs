@@ -26,7 +26,7 @@ namespace OBT_GUI
 
         private void closeButton_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)Application.Current.MainWindow).connectButton_Click(sender, e);
+            ((MainWindow)Application.Current.MainWindow).instrumentButton_Click(sender, e);
         }
 
         /// <summary>

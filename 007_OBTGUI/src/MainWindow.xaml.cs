@@ -561,10 +561,16 @@ namespace OBT_GUI
             // Load page into frame and slide it out (animation)
             slideOutFrame.NavigationService.Navigate(page);
 
-            // The panel is first parked above the view by the page height plus 3. This relies on
-            // the page having an explicit Height; an unset Height is NaN and produces an invalid
-            // margin. For example, a page 200 high gives a top margin of -203.
-            slideOutPanel.Margin = new Thickness(0, -(page.Height + 3), 0, 0);
+            // The panel is first parked above the view by the page height plus 3. A page with no
+            // explicit Height is measured for it. For example, a page 200 high gives a top margin
+            // of -203.
+            double pageHeight = page.Height;
+            if (double.IsNaN(pageHeight))
+            {
+                page.Measure(new Size(slideOutPanel.ActualWidth, double.PositiveInfinity));
+                pageHeight = page.DesiredSize.Height;
+            }
+            slideOutPanel.Margin = new Thickness(0, -(pageHeight + 3), 0, 0);
             Duration duration = new Duration(TimeSpan.FromSeconds(0.5));
 
             ThicknessAnimation animation = new ThicknessAnimation();
@@ -589,7 +595,7 @@ namespace OBT_GUI
                 enabeButtons(null);
 
                 animation.DecelerationRatio = 0.9;
-                animation.To = new Thickness(0, -(page.Height + 3), 0, 0);
+                animation.To = new Thickness(0, -(pageHeight + 3), 0, 0);
                 animation.From = new Thickness(0, 0, 0, 0);
             }
             else
@@ -605,7 +611,7 @@ namespace OBT_GUI
 
                 animation.AccelerationRatio = 0.9;
                 animation.To = new Thickness(0, 0, 0, 0);
-                animation.From = new Thickness(0, -(page.Height + 3), 0, 0);
+                animation.From = new Thickness(0, -(pageHeight + 3), 0, 0);
             }
             storyboard.Begin();
 

@@ -48,11 +48,12 @@ namespace OBT_GUI.Commands.Recall {
             if (openFileDialog.ShowDialog() == true) {
                 command.File = openFileDialog.FileName;
                 ApplicationCommand parentCommand = (command as Command).Parent as ApplicationCommand;
-                // Only an OTDR editor opens straight after a file is picked; this relies on the
-                // constructor having put an OtdrCfgEditControl in customContent under the same
-                // test.
+                // The setup editor opens straight after a file is picked; this relies on the
+                // constructor having put the editor control in customContent under the same test.
                 if (parentCommand.HasCfgEditor && parentCommand is OtdrApplicationCommand)
                     (customContent.Content as Applications.Optical.OtdrCfgEditControl).editButton_Click(sender, e);
+                else if (parentCommand.HasCfgEditor && parentCommand is OltsApplication)
+                    (customContent.Content as Applications.Optical.OltsCfgEditControl).editButton_Click(sender, e);
             }
         }
 
@@ -86,6 +87,8 @@ namespace OBT_GUI.Commands.Recall {
                     ApplicationCommand parentCommand = (command as Command).Parent as ApplicationCommand;
                     if (parentCommand.HasCfgEditor && parentCommand is OtdrApplicationCommand)
                         (customContent.Content as Applications.Optical.OtdrCfgEditControl).editButton_Click(sender, e);
+                    else if (parentCommand.HasCfgEditor && parentCommand is OltsApplication)
+                        (customContent.Content as Applications.Optical.OltsCfgEditControl).editButton_Click(sender, e);
                 }
             }
             else
