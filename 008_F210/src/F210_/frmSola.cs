@@ -92,11 +92,11 @@ namespace F210_ {
 
                 PdfPTable table3 = new PdfPTable(3);
                 pdfOperate.setPhrase(" ", 9, true);
-                pdfOperate.SetPdfCell(table3, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table3, 1, 1, 1, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(288, language, dt), 9, true);    //单程链路长度
-                pdfOperate.SetPdfCell(table3, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table3, 1, 1, 1, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(289, language, dt), 9, true);    //总损耗
-                pdfOperate.SetPdfCell(table3, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table3, 1, 1, 1, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(290, language, dt), 9, true);    //回波损耗
                 pdfOperate.AddPdfCell(table3, 1, 1);
                 pdfOperate.setPhrase(" ", 9, false);
@@ -132,13 +132,13 @@ namespace F210_ {
 
                 PdfPTable table5 = new PdfPTable(4);
                 pdfOperate.setPhrase(GetLanguageCell(295, language, dt), 9, true);    //光纤
-                pdfOperate.SetPdfCell(table5, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table5, 1, 1, 1, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(296, language, dt), 9, true);    //噪声门限
-                pdfOperate.SetPdfCell(table5, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table5, 1, 1, 1, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(297, language, dt), 9, true);    //鼠标位置
-                pdfOperate.SetPdfCell(table5, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table5, 1, 1, 1, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(298, language, dt), 9, true);    //横向分辨率
-                pdfOperate.SetPdfCell(table5, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table5, 1, 1, 1, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase(" ", 9, false);
                 pdfOperate.AddPdfCell(table5, 1, 1);
                 pdfOperate.setPhrase(" ", 9, false);
@@ -166,11 +166,11 @@ namespace F210_ {
 
                 PdfPTable table8 = new PdfPTable(3);
                 pdfOperate.setPhrase(GetLanguageCell(301, language, dt), 9, true);    //波长
-                pdfOperate.SetPdfCell(table8, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table8, 1, 1, 1, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(302, language, dt), 9, true);    //累积损耗(dB)
-                pdfOperate.SetPdfCell(table8, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table8, 1, 1, 1, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(303, language, dt), 9, true);    //光纤反射率(dB)
-                pdfOperate.SetPdfCell(table8, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table8, 1, 1, 1, 1, BaseColor.LightGray);
 
 
                 // Index 0 of WaveEventTable is shown as the 1310 row and index 1 as the 1550 row.
@@ -296,21 +296,21 @@ namespace F210_ {
                 PdfPTable table11 = new PdfPTable(6);
                 table11.SetWidths(new float[] { 1.1f, 0.9f, 0.5f, 0.5f, 0.5f, 0.5f });
                 pdfOperate.setPhrase(GetLanguageCell(306, language, dt), 9, true);    //事件号
-                pdfOperate.SetPdfCell(table11, 1, 1, 2, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table11, 1, 1, 2, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(307, language, dt), 9, true);    //事件类型
-                pdfOperate.SetPdfCell(table11, 1, 1, 2, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table11, 1, 1, 2, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(308, language, dt), 9, true);    //累积损耗
-                pdfOperate.SetPdfCell(table11, 1, 1, 1, 2, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table11, 1, 1, 1, 2, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(309, language, dt), 9, true);    //光纤反射率
-                pdfOperate.SetPdfCell(table11, 1, 1, 1, 2, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table11, 1, 1, 1, 2, BaseColor.LightGray);
                 pdfOperate.setPhrase("1310 nm", 9, false);
-                pdfOperate.SetPdfCell(table11, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table11, 1, 1, 1, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase("1550 nm", 9, false);
-                pdfOperate.SetPdfCell(table11, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table11, 1, 1, 1, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase("1310 nm", 9, false);
-                pdfOperate.SetPdfCell(table11, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table11, 1, 1, 1, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase("1550 nm", 9, false);
-                pdfOperate.SetPdfCell(table11, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table11, 1, 1, 1, 1, BaseColor.LightGray);
 
                 String bz;
                 // Each event adds exactly six cells, matching the six columns. picBoxInfo is
@@ -350,7 +350,7 @@ namespace F210_ {
                         bz = "---";
                     }
                     pdfOperate.setPhrase(bz, 9, true);
-                    pdfOperate.SetPdfCell(table11, 1, 1, 1, 1, BaseColor.WHITE);
+                    pdfOperate.SetPdfCell(table11, 1, 1, 1, 1, BaseColor.White);
 
                     string str1 = " ";   //事件位置 
                     // Positions are shown relative to the launch-fiber position, so the launch
@@ -378,7 +378,7 @@ namespace F210_ {
                         str1 = (disPos / 1000f).ToString("0.000") + "km";
                     }
                     pdfOperate.setPhrase(str1, 9, false);
-                    pdfOperate.SetPdfCell(table11, 1, 1, 1, 1, BaseColor.WHITE);
+                    pdfOperate.SetPdfCell(table11, 1, 1, 1, 1, BaseColor.White);
 
 
                     string loss1310 = " ";  //损耗1310
@@ -394,7 +394,7 @@ namespace F210_ {
                         loss1310 = "---";
                     }
                     pdfOperate.setPhrase(loss1310, 9, false);
-                    pdfOperate.SetPdfCell(table11, 1, 1, 1, 1, BaseColor.WHITE);
+                    pdfOperate.SetPdfCell(table11, 1, 1, 1, 1, BaseColor.White);
 
                     string loss1550 = " ";  //损耗1550
                     if (picBoxInfo[i].loss1550 != 0)
@@ -406,7 +406,7 @@ namespace F210_ {
                         loss1550 = "---";
                     }
                     pdfOperate.setPhrase(loss1550, 9, false);
-                    pdfOperate.SetPdfCell(table11, 1, 1, 1, 1, BaseColor.WHITE);
+                    pdfOperate.SetPdfCell(table11, 1, 1, 1, 1, BaseColor.White);
 
                     string reflactionR1310 = " ";  //反射率1310
                     if (picBoxInfo[i].reflact1310 != 0)
@@ -418,7 +418,7 @@ namespace F210_ {
                         reflactionR1310 = "---";
                     }
                     pdfOperate.setPhrase(reflactionR1310, 9, false);
-                    pdfOperate.SetPdfCell(table11, 1, 1, 1, 1, BaseColor.WHITE);
+                    pdfOperate.SetPdfCell(table11, 1, 1, 1, 1, BaseColor.White);
 
                     string reflactionR1550 = " ";  //反射率1550
                     if (picBoxInfo[i].reflact1550 != 0)
@@ -430,7 +430,7 @@ namespace F210_ {
                         reflactionR1550 = "---";
                     }
                     pdfOperate.setPhrase(reflactionR1550, 9, false);
-                    pdfOperate.SetPdfCell(table11, 1, 1, 1, 1, BaseColor.WHITE);
+                    pdfOperate.SetPdfCell(table11, 1, 1, 1, 1, BaseColor.White);
 
                 }
                 pdfOperate.AddPdfTable(table11, pdfOperate.PageSizeWidth - 72, true, 0);
@@ -446,49 +446,49 @@ namespace F210_ {
                 PdfPTable table13 = new PdfPTable(7);
                 table13.SetWidths(new float[] { 1.3f, 0.7f, 0.5f, 0.5f, 0.7f, 0.5f, 0.5f });
                 pdfOperate.setPhrase(" ", 9, true);
-                pdfOperate.SetPdfCell(table13, 1, 1, 2, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table13, 1, 1, 2, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(323, language, dt), 9, true);  //链路标准
-                pdfOperate.SetPdfCell(table13, 1, 1, 2, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table13, 1, 1, 2, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(324, language, dt), 9, true);  //接头损耗(dB)
-                pdfOperate.SetPdfCell(table13, 1, 1, 1, 2, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table13, 1, 1, 1, 2, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(325, language, dt), 9, true);  //连接器反射率(dB)
-                pdfOperate.SetPdfCell(table13, 1, 1, 2, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table13, 1, 1, 2, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(326, language, dt), 9, true);  //连接器损耗(dB)
-                pdfOperate.SetPdfCell(table13, 1, 1, 1, 2, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table13, 1, 1, 1, 2, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(327, language, dt), 9, true);
-                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(328, language, dt), 9, true);
-                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(327, language, dt), 9, true);
-                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(328, language, dt), 9, true);
-                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(329, language, dt), 9, true);
-                pdfOperate.SetPdfCell(table13, 1, 1, 2, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table13, 1, 1, 2, 1, BaseColor.White);
                 pdfOperate.setPhrase("1310", 9, true);
-                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.White);
                 // Threshold values use the default ToString, so they print without the fixed three
                 // decimals used for measured values.
                 pdfOperate.setPhrase(userSettings.linkSetting.linkLosssMin1310.ToString(), 9, true);
-                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.linkSetting.linkLossMax1310.ToString(), 9, true);
-                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.linkSetting.linkORLMax1310.ToString(), 9, true);
-                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.White);
                 // Length limits are added with the same span arguments as the first header cells,
                 // so they cover the rows of both wavelengths.
                 pdfOperate.setPhrase(userSettings.linkSetting.linkLengthMin.ToString(), 9, true);
-                pdfOperate.SetPdfCell(table13, 1, 1, 2, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table13, 1, 1, 2, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.linkSetting.linkLengthMax.ToString(), 9, true);
-                pdfOperate.SetPdfCell(table13, 1, 1, 2, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table13, 1, 1, 2, 1, BaseColor.White);
                 pdfOperate.setPhrase("1550", 9, true);
-                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.linkSetting.linkLosssMin1550.ToString(), 9, true);
-                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.linkSetting.linkLossMax1550.ToString(), 9, true);
-                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.linkSetting.linkORLMax1550.ToString(), 9, true);
-                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table13, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.AddPdfTable(table13, pdfOperate.PageSizeWidth - 72, true, 0);
 
                 PdfPTable table14 = new PdfPTable(1);
@@ -502,79 +502,79 @@ namespace F210_ {
                 PdfPTable table15 = new PdfPTable(3);
                 table15.SetWidths(new float[] { 2, 1, 1 });
                 pdfOperate.setPhrase(" ", 9, true);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase("1310 nm", 9, true);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase("1550 nm", 9, true);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.LIGHT_GRAY);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.LightGray);
                 pdfOperate.setPhrase(GetLanguageCell(331, language, dt), 9, true);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.joinLoss[0].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.joinLoss[1].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(GetLanguageCell(332, language, dt), 9, true);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.connectorLoss[0].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.connectorLoss[1].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(GetLanguageCell(333, language, dt), 9, true);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.connectorReflect[0].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.connectorReflect[1].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(GetLanguageCell(334, language, dt), 9, true);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 // Splitter rows run from 1:2 to 1:128 in powers of two, in the same order as their
                 // label indices.
                 pdfOperate.setPhrase(userSettings.elementSetting.splitterLoss2[0].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.splitterLoss2[1].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(GetLanguageCell(335, language, dt), 9, true);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.splitterLoss4[0].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.splitterLoss4[1].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(GetLanguageCell(336, language, dt), 9, true);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.splitterLoss8[0].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.splitterLoss8[1].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(GetLanguageCell(337, language, dt), 9, true);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.splitterLoss16[0].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.splitterLoss16[1].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(GetLanguageCell(338, language, dt), 9, true);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.splitterLoss32[0].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.splitterLoss32[1].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(GetLanguageCell(339, language, dt), 9, true);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.splitterLoss64[0].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.splitterLoss64[1].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(GetLanguageCell(340, language, dt), 9, true);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.splitterLoss128[0].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.splitterLoss128[1].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(GetLanguageCell(341, language, dt), 9, true);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.spectraReflect[0].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.setPhrase(userSettings.elementSetting.spectraReflect[1].ToString(), 9, false);
-                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.WHITE);
+                pdfOperate.SetPdfCell(table15, 1, 1, 1, 1, BaseColor.White);
                 pdfOperate.AddPdfTable(table15, pdfOperate.PageSizeWidth - 72, true, 0);
             }
             catch (DocumentException de)

@@ -1,0 +1,19 @@
+using System.Windows.Forms;
+
+namespace F210_
+{
+    /// <summary>
+    /// Window of the instrument's FTP function. The instrument it talks to is not part of this
+    /// program, so the window holds nothing yet; FormMain finds it by its Name in Application.OpenForms.
+    /// </summary>
+    public class frmFtp : Form
+    {
+        public frmFtp()
+        {
+            this.Name = "frmFtp";
+            this.Text = "FTP";
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.ClientSize = new System.Drawing.Size(400, 300);
+        }
+    }
+}

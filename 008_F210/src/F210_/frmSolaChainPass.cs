@@ -1,0 +1,79 @@
+using System;
+using System.Globalization;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace F210_
+{
+    /// <summary>
+    /// 链路合格标准设置: edits the LINK_PASS_SETTING thresholds of SolaSetting.ini (the int
+    /// fields are on/off flags, the double fields the limits); OK saves them.
+    /// </summary>
+    public class frmSolaChainPass : Form
+    {
+        private readonly DataGridView dgvPass = new DataGridView();
+        private readonly string settingPath = AppDomain.CurrentDomain.BaseDirectory + UserSettingsFile.FileName;
+        private readonly FieldInfo[] fields = typeof(LINK_PASS_SETTING).GetFields();
+        private USER_SETTING_STRUCT userSettings;
+
+        public frmSolaChainPass()
+        {
+            this.Name = "frmSolaChainPass";
+            this.Text = "Link pass thresholds";
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.ClientSize = new System.Drawing.Size(360, 420);
+
+            dgvPass.Dock = DockStyle.Fill;
+            dgvPass.AllowUserToAddRows = false;
+            dgvPass.RowHeadersVisible = false;
+            dgvPass.Columns.Add("item", "");
+            dgvPass.Columns[0].ReadOnly = true;
+            dgvPass.Columns[0].Width = 180;
+            dgvPass.Columns.Add("value", "");
+
+            userSettings = UserSettingsFile.Load(settingPath);
+            foreach (FieldInfo field in fields)
+            {
+                dgvPass.Rows.Add(field.Name, Convert.ToString(field.GetValue(userSettings.linkSetting), CultureInfo.InvariantCulture));
+            }
+
+            FlowLayoutPanel buttons = new FlowLayoutPanel();
+            buttons.Dock = DockStyle.Bottom;
+            buttons.FlowDirection = FlowDirection.RightToLeft;
+            buttons.Height = 36;
+            Button btnCancel = new Button();
+            btnCancel.Text = "Cancel";
+            btnCancel.DialogResult = DialogResult.Cancel;
+            Button btnOK = new Button();
+            btnOK.Text = "OK";
+            btnOK.Click += btnOK_Click;
+            buttons.Controls.Add(btnCancel);
+            buttons.Controls.Add(btnOK);
+
+            this.Controls.Add(dgvPass);
+            this.Controls.Add(buttons);
+            this.AcceptButton = btnOK;
+            this.CancelButton = btnCancel;
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            object link = userSettings.linkSetting;
+            for (int r = 0; r < fields.Length; r++)
+            {
+                try
+                {
+                    fields[r].SetValue(link, Convert.ChangeType(Convert.ToString(dgvPass.Rows[r].Cells[1].Value), fields[r].FieldType, CultureInfo.InvariantCulture));
+                }
+                catch (FormatException)
+                {
+                    dgvPass.CurrentCell = dgvPass.Rows[r].Cells[1];
+                    return;
+                }
+            }
+            userSettings.linkSetting = (LINK_PASS_SETTING)link;
+            UserSettingsFile.Save(settingPath, userSettings);
+            this.DialogResult = DialogResult.OK;
+        }
+    }
+}
