@@ -251,11 +251,12 @@ namespace F210_
 
             // OpenForms is looked up by form Name, so at most one such window opens and a second
             // click only focuses it.
-            Form openForm = Application.OpenForms["frmNewSola"] as Form;
+            Form openForm = Application.OpenForms["frmSola"] as Form;
             //代表还没打开就执行以下代码
             if (openForm == null)
             {
-                frmNewSola frm = new frmNewSola();
+                // The SOLA report of the open traces, one per wavelength.
+                frmSola frm = new frmSola(sorList.Values, curLanguage, languageDt);
 
                 frm.Show();  // 显示窗口
             }
