@@ -3,7 +3,7 @@ using System.IO;
 
 namespace F210_
 {
-	class BeltarixSettingFile
+	public class BeltarixSettingFile
 	{
 		public ExportFileHeader fileHeader ;
 		public BusinessSettings business ;

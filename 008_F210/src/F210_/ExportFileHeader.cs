@@ -126,9 +126,8 @@ namespace F210_ {
 
             fileHeader.modifyFlag = 0;
 
-            // The returned offset varies with sectionNum: 32 bytes plus 4 per section, e.g. 40 for
-            // 2 sections, and 48 only when all 4 are present.
-            return curIdx ;
+            // The header always takes getSize() bytes, as getBytes writes it.
+            return getSize();
         }
 
         /**
