@@ -159,11 +159,17 @@ namespace OBTEditor
         }
 
         /// <summary>
-        /// Both comment and commands elements are required here.
+        /// Both comment and commands elements are required here; the resource selection is
+        /// restored when present.
         /// </summary>
         public override bool fromXML(XmlDocument doc, XmlNode node)
         {
             Comment = node.SelectSingleNode("comment").InnerText;
+            XmlNode resources = node.SelectSingleNode("resources");
+            if (resources != null)
+            {
+                resourcesFromString(resources.InnerText);
+            }
             return base.fromXML(doc, node.SelectSingleNode("commands"));
         }
 

@@ -180,6 +180,13 @@ namespace OBTEditor
             {
                 Command cmd = m_Editor.CommandFactory.createCommand(subnode.Name, this);
 
+                // An unknown tag, or an application not offered for the selected modules, fails
+                // the load.
+                if (cmd == null)
+                {
+                    return false;
+                }
+
                 m_Commands.Add(cmd);
 
                 // The child is placed in the tree and told it was added before its own content is

@@ -175,6 +175,7 @@ namespace OBTEditor
 
             appTypes.Add(new OtdrApplicationType());
             appTypes.Add(new OltsApplicationType());
+            appTypes.Add(new FttaApplicationType());
 
             appTypes.Add(new CustomApplicationType());
 

@@ -224,10 +224,11 @@ namespace OBTEditor
         }
 
         /// <summary>
-        /// USER_DEFINED selects the custom script view; every other ID shows the predefined view.
+        /// The custom judge (CUSTOM_JUDGE) selects the custom script view; every other ID shows the
+        /// predefined view.
         /// </summary>
-        public Visibility CustomVisible { get { return (m_Judgement.ID == "USER_DEFINED") ? Visibility.Visible : Visibility.Collapsed; } }
-        public Visibility DefinedVisible { get { return (m_Judgement.ID != "USER_DEFINED") ? Visibility.Visible : Visibility.Collapsed; } }
+        public Visibility CustomVisible { get { return (m_Judgement.ID == "CUSTOM_JUDGE") ? Visibility.Visible : Visibility.Collapsed; } }
+        public Visibility DefinedVisible { get { return (m_Judgement.ID != "CUSTOM_JUDGE") ? Visibility.Visible : Visibility.Collapsed; } }
 
         public string Comment 
         { 

@@ -174,8 +174,10 @@ namespace OBTEditor
         /// </summary>
         private bool readModuleConfiguration()
         {
-            // Get the path to ModuleConfigurations.xml
-            string path = Application.StartupPath + @"\ModuleConfigurations\" + m_FileName;
+            // Get the path to ModuleConfigurations.xml: it ships in the ModuleConfigurations folder
+            // beside this assembly (the program's folder for the GUI; also found from other hosts
+            // of the library, e.g. a test runner, and with any path separator).
+            string path = Path.Combine(Path.GetDirectoryName(typeof(ModuleConfigurationAnalyzer).Assembly.Location), "ModuleConfigurations", m_FileName);
 
             // Check if the file exists
             if (File.Exists(path) == false)
