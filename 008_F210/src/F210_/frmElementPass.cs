@@ -19,7 +19,7 @@ namespace F210_
 
         private readonly List<int> waveIndexList;
         private readonly DataGridView dgvPass = new DataGridView();
-        private readonly string settingPath = AppDomain.CurrentDomain.BaseDirectory + UserSettingsFile.FileName;
+        private readonly string settingPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, UserSettingsFile.FileName);
         private USER_SETTING_STRUCT userSettings;
 
         public frmElementPass() : this(new List<int>() { 2, 4 })

@@ -22,7 +22,7 @@ namespace F210_
         private System.ComponentModel.IContainer components = null;
         private string language;
         private DataTable dt;
-        private string proPath = AppDomain.CurrentDomain.BaseDirectory;
+        private string proPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
         private SOLA_EVENTS solaEvent;
         private USER_SETTING_STRUCT userSettings;
         private List<PicBoxInfo> picBoxInfo = new List<PicBoxInfo>();

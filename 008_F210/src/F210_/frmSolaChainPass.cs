@@ -12,7 +12,7 @@ namespace F210_
     public class frmSolaChainPass : Form
     {
         private readonly DataGridView dgvPass = new DataGridView();
-        private readonly string settingPath = AppDomain.CurrentDomain.BaseDirectory + UserSettingsFile.FileName;
+        private readonly string settingPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, UserSettingsFile.FileName);
         private readonly FieldInfo[] fields = typeof(LINK_PASS_SETTING).GetFields();
         private USER_SETTING_STRUCT userSettings;
 
