@@ -28,7 +28,9 @@ namespace F210_
         private List<PicBoxInfo> picBoxInfo = new List<PicBoxInfo>();
         private List<PictureBox> eventPic = new List<PictureBox>();
         private List<Point> eventLablePoint = new List<Point>();
-        private List<PictureBox> chainPic = new List<PictureBox>();
+        // Link strip sections, drawn by panel9_Paint (so that panel9.DrawToBitmap shows them)
+        private List<Rectangle> chainPic = new List<Rectangle>();
+        private int selectedChain = -1;
         private List<int> waveIndexList = new List<int>();
         private List<string> waveLengthList = new List<string>();
         private int selectedIndex;
@@ -373,26 +375,35 @@ namespace F210_
             }
         }
 
-        // 链路条: one box per fibre section between two events
+        // 链路条: one section per fibre span between two events, coloured by the link verdict
         private void CreateChainPicBox()
         {
             chainPic.Clear();
             for (int i = 0; i + 1 < eventPic.Count; i++)
             {
-                PictureBox pic = new PictureBox();
-                pic.Location = new Point(eventPic[i].Location.X + 16, 4);
-                pic.Size = new Size(Math.Max(eventPic[i + 1].Location.X - eventPic[i].Location.X, 1), panel9.Height - 8);
-                pic.BackColor = chainPass[0] && chainPass[1] ? Color.Green : Color.Red;
-                chainPic.Add(pic);
-                panel9.Controls.Add(pic);
+                chainPic.Add(new Rectangle(eventPic[i].Location.X + 16, 4, Math.Max(eventPic[i + 1].Location.X - eventPic[i].Location.X, 1), panel9.Height - 8));
             }
+            panel9.Invalidate();
         }
 
         private void SelectedChainPicBox(int index)
         {
-            for (int i = 0; i < chainPic.Count; i++)
+            selectedChain = index;
+            panel9.Invalidate();
+        }
+
+        private void panel9_Paint(object sender, PaintEventArgs e)
+        {
+            using (Brush brush = new SolidBrush(chainPass[0] && chainPass[1] ? Color.Green : Color.Red))
             {
-                chainPic[i].BorderStyle = i == index ? BorderStyle.Fixed3D : BorderStyle.None;
+                for (int i = 0; i < chainPic.Count; i++)
+                {
+                    e.Graphics.FillRectangle(brush, chainPic[i]);
+                    if (i == selectedChain)
+                    {
+                        e.Graphics.DrawRectangle(Pens.Blue, chainPic[i].X, chainPic[i].Y - 2, chainPic[i].Width, chainPic[i].Height + 3);
+                    }
+                }
             }
         }
 
@@ -494,6 +505,7 @@ namespace F210_
             this.panel9.Location = new Point(12, 166);
             this.panel9.Size = new Size(760, 30);
             this.panel9.BackColor = Color.White;
+            this.panel9.Paint += new PaintEventHandler(this.panel9_Paint);
 
             TextBox[] boxes = { txtPosition, txtLoss1310, txtLoss1550, txtReflect1310, txtReflect1550 };
             string[] names = { "Position", "Loss 1310 nm (dB)", "Loss 1550 nm (dB)", "Reflectance 1310 nm (dB)", "Reflectance 1550 nm (dB)" };
