@@ -41,6 +41,9 @@ namespace OBT_GUI
             ImageDataList.Add(new ImageData { ID = 4, Image = "Resources/icons/ptp_yellow.png" });
             ImageDataList.Add(new ImageData { ID = 5, Image = "Resources/icons/ptp_grey.png" });
             imageComboBox.ItemsSource = ImageDataList;
+            // The icon choice follows the editor: a new or loaded scenario, and the page's own edits.
+            (editor as OBTEditor.OBT).PropertyChanged += (sender, e) => { if (e.PropertyName == "IconIndex") showIconIndex(); };
+            showIconIndex();
 
             ResourceMngr.NotifyObservers += new NotifyHandler(updateLanguageStrings);
 
@@ -114,6 +117,32 @@ namespace OBT_GUI
             if (Convert.ToBoolean(radioButtonDefault.IsChecked))
             {
                 (this.DataContext as OBTEditor.OBT).IconIndex = imageComboBox.SelectedIndex > -1 ? imageComboBox.SelectedIndex : 0;
+            }
+        }
+
+        /// <summary>
+        /// -1 checks Custom; a preset index checks Default and selects that icon.
+        /// </summary>
+        private void showIconIndex()
+        {
+            int index = (this.DataContext as OBTEditor.OBT).IconIndex;
+            if (index >= 0)
+            {
+                imageComboBox.SelectedIndex = index;
+            }
+            radioButtonDefault.IsChecked = (index >= 0);
+            radioButtonCustom.IsChecked = (index < 0);
+        }
+
+        /// <summary>
+        /// Another preset icon is stored while Default is checked.
+        /// </summary>
+        private void imageComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (Convert.ToBoolean(radioButtonDefault.IsChecked) && imageComboBox.SelectedIndex > -1
+                && (this.DataContext as OBTEditor.OBT).IconIndex != imageComboBox.SelectedIndex)
+            {
+                (this.DataContext as OBTEditor.OBT).IconIndex = imageComboBox.SelectedIndex;
             }
         }
 
