@@ -9,13 +9,10 @@ using System.Text;
 using O2S.Components.PDFRender4NET;
 using System.Drawing.Imaging;
 using ZedGraph;
-using F210.SNSO;
 namespace F210_
 {
     public partial class FormMain : Form
     {
-        private System.Windows.Forms.ToolStripMenuItem Z正常模式ToolStripMenuItem;
-
         /// <summary>
         /// 初始化菜单栏的开放状态（暂未开放的是灰色字体）
         /// </summary>
@@ -298,12 +295,12 @@ namespace F210_
                 {
                     this.WindowState = FormWindowState.Maximized;
                 }
-                // After a maximize or restore, the new dock width is passed to the ar subscribers
-                // so they can redraw to fit.
-                if (ar != null)
+                // After a maximize or restore, the new dock width is passed to the SendDockPanelWidth
+                // subscribers so they can redraw to fit.
+                if (sendDockpanel != null)
                 {
                     ScreenWidth = dockPanel1.Width;
-                    ar(ScreenWidth);
+                    sendDockpanel(ScreenWidth);
                 }
 
             }
@@ -325,10 +322,10 @@ namespace F210_
             {
                 this.WindowState = FormWindowState.Maximized;
             }
-            if (ar != null)
+            if (sendDockpanel != null)
             {
                 ScreenWidth = dockPanel1.Width;
-                ar(ScreenWidth);
+                sendDockpanel(ScreenWidth);
             }
 
         }

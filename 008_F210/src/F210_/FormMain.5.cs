@@ -7,10 +7,8 @@ using System.Net.Sockets;
 using System.IO;
 using System.Drawing;
 using System.Drawing.Printing;
-using OTDRPrint.Public;
 using F210_;
 using F210_.Properties;
-using OTDR_SET.Public;
 namespace F210_
 {
     public partial class FormMain : Form

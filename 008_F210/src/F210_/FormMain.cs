@@ -50,7 +50,7 @@ namespace F210_
     //用来判断是否显示表格
     private bool Printflag = false;
     private bool BeFirst = true;
-    private string strPrintPath = System.Windows.Forms.Application.StartupPath + @"\Image\white\";
+    private string strPrintPath = Path.Combine(System.Windows.Forms.Application.StartupPath, "Image", "white") + Path.DirectorySeparatorChar;
     private int curBeltarixIndex = 0;
     private List<SOR_STRUCT> sorFileList = new List<SOR_STRUCT>();
     private bool first = true;
@@ -537,7 +537,7 @@ namespace F210_
     private Panel panel4;
     private Panel panel5;
     private Panel panel6;
-    private Label label1;
+    private System.Windows.Forms.Label label1;
     private PictureBox pictureBox4;
     private MenuStrip menuStrip;
     private ToolStripMenuItem 文件ToolStripMenuItem;

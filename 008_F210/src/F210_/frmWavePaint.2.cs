@@ -19,7 +19,7 @@ namespace F210_
             if (btn2or4 != Btn2or4.none && sorStruct.markTexts[0] == null)
             {
                 //第一点
-                sorStruct.markTexts[0] = new TextObj("①", x, y, CoordType.AxisXYScale, AlignH.Center, AlignV.Center, SetConfig.Instance.ColorConfig.EventMark);
+                sorStruct.markTexts[0] = new TextObj("①", x, y, CoordType.AxisXYScale, AlignH.Center, AlignV.Center) { FontSpec = { FontColor = SetConfig.Instance.ColorConfig.EventMark } };
 
                 // Tag holds the curve index of the marker. The marker is then snapped onto the
                 // curve point at that index, not onto the clicked x,y.
@@ -48,7 +48,7 @@ namespace F210_
                 {
                     iMark2 = lineInfo.iCoordinateIndex;
                 }
-                sorStruct.markTexts[1] = new TextObj("②", x, y, CoordType.AxisXYScale, AlignH.Center, AlignV.Center, SetConfig.Instance.ColorConfig.EventMark);
+                sorStruct.markTexts[1] = new TextObj("②", x, y, CoordType.AxisXYScale, AlignH.Center, AlignV.Center) { FontSpec = { FontColor = SetConfig.Instance.ColorConfig.EventMark } };
 
                 sorStruct.markTexts[1].Tag = iMark2;
 
@@ -84,7 +84,7 @@ namespace F210_
                 {
                     iMark3 = lineInfo.iCoordinateIndex;
                 }
-                sorStruct.markTexts[2] = new TextObj("③", x, y, CoordType.AxisXYScale, AlignH.Center, AlignV.Center, SetConfig.Instance.ColorConfig.EventMark);
+                sorStruct.markTexts[2] = new TextObj("③", x, y, CoordType.AxisXYScale, AlignH.Center, AlignV.Center) { FontSpec = { FontColor = SetConfig.Instance.ColorConfig.EventMark } };
 
                 sorStruct.markTexts[2].Tag = iMark3;
 
@@ -110,7 +110,7 @@ namespace F210_
                 {
                     iMark4 = lineInfo.iCoordinateIndex;
                 }
-                sorStruct.markTexts[3] = new TextObj("④", x, y, CoordType.AxisXYScale, AlignH.Center, AlignV.Center, SetConfig.Instance.ColorConfig.EventMark);
+                sorStruct.markTexts[3] = new TextObj("④", x, y, CoordType.AxisXYScale, AlignH.Center, AlignV.Center) { FontSpec = { FontColor = SetConfig.Instance.ColorConfig.EventMark } };
 
                 sorStruct.markTexts[3].Tag = iMark4;
 

@@ -7,8 +7,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Drawing.Imaging;
 using WeifenLuo.WinFormsUI.Docking;
-using F210_.MSViews;
-using F210_.OTDRPublicClass;
 using System.IO;
 
 namespace F210_
@@ -669,13 +667,12 @@ namespace F210_
         }
         private void FormMain_OnSorListRemove(string obj)
         {
-            if (dgvIp.CurrentRow != null)
+            // The removed file's row is deleted, so the paths and the grid rows stay aligned.
+            int index = sorNameList.IndexOf(obj);
+            if (index > -1)
             {
-                int index = dgvIp.CurrentCell.RowIndex;
-                // Removes the path by value but deletes the grid's current row. The two stay
-                // aligned only when that row holds the same file.
-                sorNameList.Remove(obj);
-                dgvIp.Rows.Remove(dgvIp.CurrentRow);
+                sorNameList.RemoveAt(index);
+                dgvIp.Rows.RemoveAt(index);
             }
         }
 
@@ -821,7 +818,7 @@ namespace F210_
         {
             if (sor_VerDrag)
             {
-                int mtop = e.Y - m_VerDragYPos;
+                int mtop = e.Y - sor_VerDragYPos;
                 // The thumb is kept between 1 and panel1.Height - picMid.Height - 1, the same
                 // track bounds the position formulas use.
                 if (picMid.Top + mtop < 1)

@@ -23,6 +23,12 @@ namespace F210_
             // The order of the mark buttons (btn1, btn2, btnY2, btn3) is the order used wherever
             // btns is indexed.
             btns = new Button[] { btn1, btn2, btnY2, btn3 };
+            LineInitialize();
+            mouse.OnMouseActivity += new MouseEventHandler(mouse_OnMouseActivity);
+            // The trace drop-down follows FormMain's list of opened files.
+            FormMain.OnSorListChange += FormMain_OnSorListChange;
+            FormMain.OnChangeDgvSelectedIndex += FormMain_OnChangeDgvSelectedIndex;
+            FormMain.OnSorListRemove += FormMain_OnSorListRemove;
         }
 
         #region 全局变量
@@ -99,7 +105,7 @@ namespace F210_
         private int sor_VerDragYPos = 0;//垂直拖动y轴位置
         #endregion
         private MouseHook mouse = new MouseHook();
-        private string strPath = Application.StartupPath + "\\Image\\zoom\\";
+        private string strPath = System.IO.Path.Combine(Application.StartupPath, "Image", "zoom") + System.IO.Path.DirectorySeparatorChar;
         
         private string language = string.Empty;
         private DataTable dt = new DataTable();
@@ -858,7 +864,7 @@ namespace F210_
         private Panel panel1;
         private PictureBox picMid;
         private PictureBox picUp;
-        private Label lbName;
+        private System.Windows.Forms.Label lbName;
         private DataGridViewTextBoxColumn Column1;
     }
 }
