@@ -33,7 +33,7 @@ namespace OBTEditor
         public OBT()
         {
             m_FileName = "";
-            m_EditorLanguage = "en-US";
+            m_EditorLanguage = "en";
             m_FileLanguage = m_EditorLanguage;
             m_Settings = new Dictionary<string, object>();
 

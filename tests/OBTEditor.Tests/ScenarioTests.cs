@@ -166,5 +166,35 @@ namespace OBTEditor.Tests
             Assert.Empty(app.AvailableResources);
             Assert.Contains(Translator.ResourceMngr.GetString("ApplicationErrMsg1"), obt.Validate());
         }
+        [Fact]
+        public void PastedApplicationCopiesStepsAndAttachedFile()
+        {
+            var obt = new OBT();
+            var app = Scenario(obt);
+
+            var copy = new CopyData(obt, app);
+            Assert.True(obt.CommandTree.canInsert(copy.Type));
+            var pasted = (ApplicationCommand)copy.createCommand(obt, obt.CommandTree);
+
+            Assert.Equal(app.Commands.Select(c => c.commandTag), pasted.Commands.Select(c => c.commandTag));
+            Assert.NotEqual(app.Folder, pasted.Folder);
+            var recall = (RecallCommand)pasted.Commands[0];
+            Assert.Equal("setup data", new StreamReader(obt.FileWorkspace.GetApplicationFile(pasted.Folder, recall.FileName)).ReadToEnd());
+        }
+
+        [Fact]
+        public void ActionMayUseVariableOfEarlierRequestOnlyOnceItIsNamed()
+        {
+            var obt = new OBT();
+            var app = Scenario(obt);
+            var request = (RequestCommand)obt.CommandFactory.createCommand("Request", app);
+            app.Commands.Insert(1, request);
+            request.added();
+            app.Commands.OfType<ActionCommand>().Single().Action.Variables[0].Variable = "Fiber";
+
+            Assert.NotEqual("", obt.Validate());
+            request.Variable.Name = "Fiber";   // raises the "Request" notice the action listens to
+            Assert.Equal("", obt.Validate());
+        }
     }
 }
