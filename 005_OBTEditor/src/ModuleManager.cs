@@ -147,11 +147,24 @@ namespace OBTEditor
 
                 foreach (Resource r in m.Resources)
                 {
-                    resources.Add(new ModuleResource((i + 1) + ":" + r.Argument, r.Type, i, m.ModuleType));
+                    ModuleResource mr = new ModuleResource((i + 1) + ":" + r.Argument, r.Type, i, m.ModuleType);
+                    mr.PropertyChanged += resource_PropertyChanged;
+                    resources.Add(mr);
                 }
             }
 
             return resources;
+        }
+
+        /// <summary>
+        /// A port chosen or dropped in an application is a change of the scenario.
+        /// </summary>
+        void resource_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "Selected" && m_Editor is OBT)
+            {
+                (m_Editor as OBT).Changed();
+            }
         }
 
         public void toXML(XmlDocument doc, XmlNode node)
