@@ -6,10 +6,12 @@ using System.Text;
 namespace F210_
 {
     /// <summary>
-    /// INI 文件读写 ([section] 下 key=value), 以 UTF-8 保存
+    /// INI 文件读写 ([section] 下 key=value), 以 UTF-8 (无 BOM) 保存
     /// </summary>
     public static class INIOperate
     {
+        private static readonly Encoding utf8 = new UTF8Encoding(false);
+
         // 写入一个键值; 文件, 节或键不存在时新建
         public static void INIWriteValue(string path, string section, string key, string value)
         {
@@ -34,13 +36,13 @@ namespace F210_
                     if (eq > 0 && lines[i].Substring(0, eq).Trim() == key)
                     {
                         lines[i] = key + "=" + value;
-                        File.WriteAllLines(path, lines.ToArray(), Encoding.UTF8);
+                        File.WriteAllLines(path, lines.ToArray(), utf8);
                         return;
                     }
                 }
                 lines.Insert(insertAt, key + "=" + value);
             }
-            File.WriteAllLines(path, lines.ToArray(), Encoding.UTF8);
+            File.WriteAllLines(path, lines.ToArray(), utf8);
         }
 
         // 读取一个键值; 没有时返回 def
