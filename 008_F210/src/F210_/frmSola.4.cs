@@ -357,7 +357,8 @@ namespace F210_
                 }
                 int endIndex = table.iRecvFiberIndex > 0 ? table.iRecvFiberIndex : table.iEventsNumber - 1;
                 double loss = table.EventsInfo[endIndex].fTotalLoss - table.EventsInfo[table.iLaunchFiberIndex].fTotalLoss;
-                double orl = Math.Abs(solaEvent.TotalReturnLoss[c]);
+                // Return loss is compared as a reflectance (negative dB), as the element limits are.
+                double orl = -Math.Abs(solaEvent.TotalReturnLoss[c]);
                 int lossOn = c == 0 ? link.linkLosss1310 : link.linkLosss1550;
                 double lossMin = c == 0 ? link.linkLosssMin1310 : link.linkLosssMin1550;
                 double lossMax = c == 0 ? link.linkLossMax1310 : link.linkLossMax1550;
@@ -367,8 +368,7 @@ namespace F210_
                 {
                     chainPass[c] = false;
                 }
-                // Return loss is a positive dB figure: the larger, the less light comes back.
-                if (orlOn != 0 && orl < orlMax)
+                if (orlOn != 0 && orl > orlMax)
                 {
                     chainPass[c] = false;
                 }

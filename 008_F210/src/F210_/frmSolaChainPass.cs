@@ -14,6 +14,11 @@ namespace F210_
         private readonly DataGridView dgvPass = new DataGridView();
         private readonly string settingPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, UserSettingsFile.FileName);
         private readonly FieldInfo[] fields = typeof(LINK_PASS_SETTING).GetFields();
+        // One per LINK_PASS_SETTING field, in declaration order.
+        private static readonly string[] rowNames = { "Check link length (0/1)", "Link length min (m)", "Link length max (m)",
+            "Wavelength", "Check loss 1310 nm (0/1)", "Loss min 1310 nm (dB)", "Loss max 1310 nm (dB)", "Check loss 1550 nm (0/1)",
+            "Loss min 1550 nm (dB)", "Loss max 1550 nm (dB)", "Check ORL 1310 nm (0/1)", "ORL max 1310 nm (dB)",
+            "Check ORL 1550 nm (0/1)", "ORL max 1550 nm (dB)" };
         private USER_SETTING_STRUCT userSettings;
 
         public frmSolaChainPass()
@@ -32,9 +37,9 @@ namespace F210_
             dgvPass.Columns.Add("value", "");
 
             userSettings = UserSettingsFile.Load(settingPath);
-            foreach (FieldInfo field in fields)
+            for (int r = 0; r < fields.Length; r++)
             {
-                dgvPass.Rows.Add(field.Name, Convert.ToString(field.GetValue(userSettings.linkSetting), CultureInfo.InvariantCulture));
+                dgvPass.Rows.Add(r < rowNames.Length ? rowNames[r] : fields[r].Name, Convert.ToString(fields[r].GetValue(userSettings.linkSetting), CultureInfo.InvariantCulture));
             }
 
             FlowLayoutPanel buttons = new FlowLayoutPanel();
