@@ -10,7 +10,7 @@ namespace F210_
         /// <summary>
         /// 程序所在目录（以目录分隔符结尾），配置文件和语言表都放在这里
         /// </summary>
-        public static string proPath = Application.StartupPath + Path.DirectorySeparatorChar;
+        public static string proPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
 
         /// <summary>
         /// 语言表文件名（第0行为语言名称，第0列为行号）
