@@ -18,6 +18,18 @@ namespace OBT_GUI.Applications.Optical
         {
             InitializeComponent();
 
+            // The two levels go through the page's own text converter (bad text gives NaN, which
+            // the editor's validation reports); the other fields are bound in the XAML.
+            Binding referenceBinding = new Binding("PMReference");
+            referenceBinding.Converter = new DoubleTextConverter();
+            referenceBinding.ValidatesOnDataErrors = true;
+            textBoxPMReference.SetBinding(TextBox.TextProperty, referenceBinding);
+
+            Binding thresholdBinding = new Binding("PMThreshold");
+            thresholdBinding.Converter = new DoubleTextConverter();
+            thresholdBinding.ValidatesOnDataErrors = true;
+            textBoxPMThreshold.SetBinding(TextBox.TextProperty, thresholdBinding);
+
             this.DataContext = editor;
             
             Translator.ResourceMngr.NotifyObservers += updateLanguageStrings;
