@@ -390,7 +390,7 @@ namespace F210_
                                 }
                                 temp = g.MeasureString(s, printFont).Width;
                                 g.DrawString(s, printFont, SolidBrush, 20, yPosTemp, stringFormat);
-                                g.DrawString(attenuationCoef.ToString("0.000") + " dB/km", printFont, SolidBrush, pixLen, yPosTemp, stringFormat);
+                                g.DrawString(tempValue, printFont, SolidBrush, pixLen, yPosTemp, stringFormat);
                                   //ÊÂ¼þÊý£º
                                 tempValue = sor.KeyEvents.sKeyEventTotalNum.ToString();
                                 s = GetLanguageCell(253, curLanguage, languageDt);
