@@ -299,12 +299,14 @@ namespace F210_
             this.Z正常模式ToolStripMenuItem.ForeColor = System.Drawing.Color.White;
             this.Z正常模式ToolStripMenuItem.Name = "Z正常模式ToolStripMenuItem";
             this.Z正常模式ToolStripMenuItem.Text = "Normal mode";
+            this.Z正常模式ToolStripMenuItem.Click += new System.EventHandler(this.Z正常模式ToolStripMenuItem_Click);
             // 
             // S双向波形分析ToolStripMenuItem
             // 
             this.S双向波形分析ToolStripMenuItem.ForeColor = System.Drawing.Color.White;
             this.S双向波形分析ToolStripMenuItem.Name = "S双向波形分析ToolStripMenuItem";
             this.S双向波形分析ToolStripMenuItem.Text = "Two-way trace analysis";
+            this.S双向波形分析ToolStripMenuItem.Click += new System.EventHandler(this.S双向波形分析ToolStripMenuItem_Click);
             // 
             // G关闭ToolStripMenuItem
             // 
@@ -320,12 +322,14 @@ namespace F210_
             this.B保存ToolStripMenuItem.ForeColor = System.Drawing.Color.White;
             this.B保存ToolStripMenuItem.Name = "B保存ToolStripMenuItem";
             this.B保存ToolStripMenuItem.Text = "Save";
+            this.B保存ToolStripMenuItem.Click += new System.EventHandler(this.B保存ToolStripMenuItem_Click);
             // 
             // L另存为ToolStripMenuItem
             // 
             this.L另存为ToolStripMenuItem.ForeColor = System.Drawing.Color.White;
             this.L另存为ToolStripMenuItem.Name = "L另存为ToolStripMenuItem";
             this.L另存为ToolStripMenuItem.Text = "Save as";
+            this.L另存为ToolStripMenuItem.Click += new System.EventHandler(this.L另存为ToolStripMenuItem_Click);
             // 
             // D打印ToolStripMenuItem
             // 
@@ -560,6 +564,7 @@ namespace F210_
             this.toolStripbtnSave.ToolTipText = "Save";
             this.toolStripbtnSave.MouseEnter += new System.EventHandler(this.toolStripbtnSave_MouseEnter);
             this.toolStripbtnSave.MouseLeave += new System.EventHandler(this.toolStripbtnSave_MouseLeave);
+            this.toolStripbtnSave.Click += new System.EventHandler(this.toolStripbtnSave_Click);
             // 
             // toolStripButton2
             // 
