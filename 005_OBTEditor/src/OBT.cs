@@ -90,8 +90,7 @@ namespace OBTEditor
             m_ModuleManager.SelectedModules = m_ModuleManager.defaultModules();
             FileName = "";
             FileLanguage = m_EditorLanguage;
-            SetPropertyChanged("CommandTree");
-            UnsavedChanges = false;
+            notifySettings();
         }
 
         void clear()
@@ -256,6 +255,12 @@ namespace OBTEditor
                 return 1;
             }
 
+            notifySettings();
+            return 0;
+        }
+
+        void notifySettings()
+        {
             foreach (string s in m_Settings.Keys)
             {
                 if (PropertyChanged != null)
@@ -265,7 +270,6 @@ namespace OBTEditor
             }
             SetPropertyChanged("CommandTree");
             UnsavedChanges = false;
-            return 0;
         }
 
         static XmlNode addElement(XmlDocument doc, XmlNode parent, string name, string text)
