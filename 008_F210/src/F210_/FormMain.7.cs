@@ -116,5 +116,18 @@ namespace F210_
             base.OnLoad(e);
             InitializationLanguage();
         }
+
+        /// <summary>
+        /// 退出按钮和菜单都调用Application.Exit；Mono此时只触发FormClosing而不触发FormClosed，
+        /// 所以在这里也保存当前语言
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            base.OnFormClosing(e);
+            if (!e.Cancel && e.CloseReason == CloseReason.ApplicationExitCall)
+            {
+                FormMain_FormClosed(this, new FormClosedEventArgs(e.CloseReason));
+            }
+        }
     }
 }
