@@ -209,6 +209,8 @@ namespace F210_
                 // Only the in-memory bytes are rebuilt here. Nothing is written to disk, unlike
                 // EditTraceInfor.
                 sorList[frmWave.sorName].sorByteDatas = PublicFunction.SorFileToBytes(sorList[frmWave.sorName].sor);
+                // The panes show the trace again with the new refractive index.
+                ReLoad(sorList[frmWave.sorName]);
             }
         }
 
@@ -237,6 +239,7 @@ namespace F210_
                 sorList[frmWave.sorName].sorByteDatas = PublicFunction.SorFileToBytes(sorList[frmWave.sorName].sor);
                 // Overwrites the trace file at strFullPath as soon as the dialog returns OK.
                 System.IO.File.WriteAllBytes(sorList[frmWave.sorName].strFullPath, sorList[frmWave.sorName].sorByteDatas);
+                frmPropertie.LoadMetricalInfo(sorList[frmWave.sorName].sor);
             }
         }
 

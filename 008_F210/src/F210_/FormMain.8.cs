@@ -185,6 +185,11 @@ namespace F210_
             info.iMarkerLoca5 = time;
             info.strComment = "";
             int pos = events.Count(ev => ev.iEventPropagationTime < time);
+            // The new event splits a fibre section, whose attenuation goes on after it.
+            if (pos > 0)
+            {
+                info.sAttenuationCoef = events[pos - 1].sAttenuationCoef;
+            }
             events.Insert(pos, info);
             for (int i = 0; i < events.Count; i++)
             {

@@ -620,6 +620,8 @@ namespace F210_
       {
         ReLoad(sorList[frmWave.sorName]);
         frmWave.AutoSeacheEvents();
+        // The event table and the properties show the events found.
+        ReLoad(sorList[frmWave.sorName]);
       }
     }
     #endregion

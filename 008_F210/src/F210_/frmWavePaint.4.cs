@@ -207,10 +207,11 @@ namespace F210_
         }
 
         /// <summary>
-        /// 自动搜索事件后在曲线上标出事件
+        /// 自动搜索事件（替换迹线的事件表），并在曲线上标出事件
         /// </summary>
         public void AutoSeacheEvents()
         {
+            SearchEvents();
             eventIndexShow = true;
             picWave.Invalidate();
         }
