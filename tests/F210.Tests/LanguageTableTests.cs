@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Runtime.Serialization;
 using F210_;
 using Xunit;
@@ -44,6 +46,22 @@ namespace F210.Tests
             {
                 FormMain.proPath = shipped;
                 Directory.Delete(dir, true);
+            }
+        }
+
+        // Choosing a language in the menu (tsmi_Click, the entry's text is the column name)
+        // relabels the menus and toolbar tooltips from the table.
+        [Fact]
+        public void ChoosingChinaSimRelabelsMenusAndTooltips()
+        {
+            const BindingFlags any = BindingFlags.Instance | BindingFlags.NonPublic;
+            using (var form = new FormMain())
+            {
+                typeof(FormMain).GetMethod("XmlLoad", any).Invoke(form, new object[] { "Language.xls" });
+                typeof(FormMain).GetMethod("tsmi_Click", any).Invoke(form, new object[] { new ToolStripMenuItem("China Sim"), EventArgs.Empty });
+
+                Assert.Equal("文件", ((ToolStripMenuItem)typeof(FormMain).GetField("文件ToolStripMenuItem", any).GetValue(form)).Text);
+                Assert.Equal("执行自动搜索", ((ToolStripButton)typeof(FormMain).GetField("toolStripbtnAutoSearch", any).GetValue(form)).ToolTipText);
             }
         }
     }
