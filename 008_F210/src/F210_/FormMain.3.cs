@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.IO.Ports;
 using System.Text;
 using System.Timers;
@@ -16,12 +17,14 @@ namespace F210_
 {
     public partial class FormMain : Form
     {
+        // Pages the last run of the print document produced.
+        private int previewPageCount = 0;
+
         private void myLabel_Click(object sender, EventArgs e)
         {
-            var item3 = this.printPreviewDialog.Controls[1] as ToolStrip;
-            // Decrements the page counter held in toolbar item 10, floored at 0; a value of 1
-            // becomes 0, not 1.
-            item3.Items[10].Text = (Convert.ToInt32(item3.Items[10].Text) - 1) > 0 ? (Convert.ToInt32(item3.Items[10].Text) - 1).ToString() : "0";
+            // Moves the preview one page back, floored at the first page.
+            PrintPreviewControl preview = this.printPreviewDialog.PrintPreviewControl;
+            preview.StartPage = preview.StartPage > 0 ? preview.StartPage - 1 : 0;
         }
 
         private void toolStripbtnPrintPreview_Click(object sender, EventArgs e)
@@ -31,43 +34,86 @@ namespace F210_
             if (Convert.ToInt32(this.toolStripbtnPrintPreview.Tag) != 1 && this.D打印预览ToolStripMenuItem.ForeColor != Color.Gray)
             {
                 this.printPreviewDialog.Text = "Print preview";
-                // Toolbar items are addressed by position in the preview dialog's own ToolStrip;
-                // items 3-8 are hidden and 10-11 hold a page counter kept hidden.
-                ToolStrip content = this.printPreviewDialog.Controls[1] as ToolStrip;
-                ToolStripButton item = new ToolStripButton();
-                item.Text = "Previous page";
-                item.Name = "Previous page";
-                item.Click += new EventHandler(this.myLabel_Click);
-                ToolStripButton value = new ToolStripButton();
-                value.Text = "Next page";
-                value.Name = "Next page";
-                value.Click += new EventHandler(this.myLabel1_Click);
-                // Another Print handler and another pair of Previous/Next buttons are added on
-                // every opening of the preview, so repeated previews accumulate handlers and
-                // buttons.
-                content.Items[0].Click += new EventHandler(this.PrintClick);
-                content.Items[0].Text = "Print";
-                content.Items[1].Text = "Zoom";
-                content.Items[3].Text = "One page";
-                content.Items[4].Text = "Two page";
-                content.Items[5].Text = "Three page";
-                content.Items[6].Text = "Four page";
-                content.Items[7].Text = "Six page";
-                content.Items[9].Text = "Close";
-                content.Items[11].Text = "Page";
-                content.Items[10].Text = "1";
-                content.Items[10].Visible = false;
-                content.Items[11].Visible = false;
-                content.Items[3].Visible = false;
-                content.Items[4].Visible = false;
-                content.Items[5].Visible = false;
-                content.Items[6].Visible = false;
-                content.Items[7].Visible = false;
-                content.Items[8].Visible = false;
-                content.Items.Add(item);
-                content.Items.Add(value);
+                // Under .NET the dialog's own ToolStrip is Controls[1]; Mono builds the dialog
+                // with a ToolBar instead, so there the buttons go on a ToolStrip of our own.
+                ToolStrip content = this.printPreviewDialog.Controls.OfType<ToolStrip>().FirstOrDefault();
+                if (content == null)
+                {
+                    content = MonoPreviewToolStrip();
+                }
+                else if (!content.Items.ContainsKey("Next page"))
+                {
+                    // Toolbar items are addressed by position in the preview dialog's own
+                    // ToolStrip; items 3-8 are hidden and 10-11 hold a page counter kept hidden.
+                    content.Items[0].Click += new EventHandler(this.PrintClick);
+                    content.Items[0].Text = "Print";
+                    content.Items[1].Text = "Zoom";
+                    content.Items[3].Text = "One page";
+                    content.Items[4].Text = "Two page";
+                    content.Items[5].Text = "Three page";
+                    content.Items[6].Text = "Four page";
+                    content.Items[7].Text = "Six page";
+                    content.Items[9].Text = "Close";
+                    content.Items[11].Text = "Page";
+                    content.Items[10].Visible = false;
+                    content.Items[11].Visible = false;
+                    content.Items[3].Visible = false;
+                    content.Items[4].Visible = false;
+                    content.Items[5].Visible = false;
+                    content.Items[6].Visible = false;
+                    content.Items[7].Visible = false;
+                    content.Items[8].Visible = false;
+                }
+                // The Print handler and the Previous/Next buttons are added on the first
+                // opening only.
+                if (!content.Items.ContainsKey("Next page"))
+                {
+                    ToolStripButton item = new ToolStripButton();
+                    item.Text = "Previous page";
+                    item.Name = "Previous page";
+                    item.Click += new EventHandler(this.myLabel_Click);
+                    ToolStripButton value = new ToolStripButton();
+                    value.Text = "Next page";
+                    value.Name = "Next page";
+                    value.Click += new EventHandler(this.myLabel1_Click);
+                    content.Items.Add(item);
+                    content.Items.Add(value);
+                    // Counts the pages of each run, so Next page stops at the last one.
+                    this.printDocument.BeginPrint += (s, a) => previewPageCount = 0;
+                    this.printDocument.PrintPage += (s, a) => previewPageCount++;
+                }
+                // Every preview starts at its first page.
+                this.printPreviewDialog.PrintPreviewControl.StartPage = 0;
                 this.printPreviewDialog.ShowDialog();
             }
+        }
+
+        /// <summary>
+        /// Mono's preview dialog has a ToolBar whose Print button prints nothing. Its page layout
+        /// buttons are hidden as on .NET, and a ToolStrip with a Print button that prints the
+        /// document (as .NET's own does) is added above the preview.
+        /// </summary>
+        private ToolStrip MonoPreviewToolStrip()
+        {
+            ToolBar bar = this.printPreviewDialog.Controls.OfType<ToolBar>().First();
+            for (int i = 0; i < bar.Buttons.Count; i++)
+            {
+                bar.Buttons[i].Visible = i == 1;
+            }
+            // Its page counter is hidden too; Close stays.
+            foreach (Control c in bar.Controls)
+            {
+                c.Visible = c is Button;
+            }
+            // Mono counts rows from 0 (its own One page button sets 0), so one page is shown.
+            this.printPreviewDialog.PrintPreviewControl.Rows = 0;
+            ToolStrip content = new ToolStrip();
+            content.Dock = DockStyle.Top;
+            ToolStripItem print = content.Items.Add("Print");
+            print.Click += (s, a) => this.printPreviewDialog.Document.Print();
+            print.Click += new EventHandler(this.PrintClick);
+            this.printPreviewDialog.Controls.Add(content);
+            return content;
         }
 
         private void D打印ToolStripMenuItem_Click(object sender, EventArgs e)

@@ -281,6 +281,9 @@ namespace F210_
             BeFirst = true;
             first = true;
             innpPdfPage = 0;
+            // The fibre length printed for the shown trace spans its start and end events.
+            CalStartAndEndIndex(sorList[frmWave.sorName]);
+            CalStartAndEndLength(sorList[frmWave.sorName]);
             // PDF pages are prepared only for beltarix traces that list more than one beltarix file name.
             if ((sorList[frmWave.sorName].isBeltarixFile) 
                 && (sorList[frmWave.sorName].beltarixFileName.Count() > 1))

@@ -205,9 +205,12 @@ namespace F210_
         #region 打印预览的翻页与打印
         private void myLabel1_Click(object sender, EventArgs e)
         {
-            var item3 = this.printPreviewDialog.Controls[1] as ToolStrip;
-            // Increments the page counter held in toolbar item 10.
-            item3.Items[10].Text = (Convert.ToInt32(item3.Items[10].Text) + 1).ToString();
+            // Moves the preview one page on, up to the last page.
+            PrintPreviewControl preview = this.printPreviewDialog.PrintPreviewControl;
+            if (preview.StartPage + 1 < previewPageCount)
+            {
+                preview.StartPage++;
+            }
         }
 
         private void PrintClick(object sender, EventArgs e)

@@ -343,6 +343,7 @@ namespace F210_
             this.D打印预览ToolStripMenuItem.ForeColor = System.Drawing.Color.White;
             this.D打印预览ToolStripMenuItem.Name = "D打印预览ToolStripMenuItem";
             this.D打印预览ToolStripMenuItem.Text = "Print preview";
+            this.D打印预览ToolStripMenuItem.Click += new System.EventHandler(this.toolStripbtnPrintPreview_Click);
             // 
             // D打印选项ToolStripMenuItem
             // 
