@@ -50,7 +50,7 @@ namespace F210_
     //用来判断是否显示表格
     private bool Printflag = false;
     private bool BeFirst = true;
-    private string strPrintPath = Path.Combine(System.Windows.Forms.Application.StartupPath, "Image", "white") + Path.DirectorySeparatorChar;
+    private string strPrintPath = Path.Combine(proPath, "Image", "white") + Path.DirectorySeparatorChar;
     private int curBeltarixIndex = 0;
     private List<SOR_STRUCT> sorFileList = new List<SOR_STRUCT>();
     private bool first = true;

@@ -56,7 +56,7 @@ namespace F210_
 
             // The file must sit beside the executable. A missing or malformed file throws here,
             // and with no handler the program ends before any window opens.
-            configDoc.Load(Application.StartupPath + "\\SetConfig.xml");
+            configDoc.Load(FormMain.proPath + "SetConfig.xml");
             XmlNode rootNode;
 
             //--------------- 获取软件的基本配置 --------------//

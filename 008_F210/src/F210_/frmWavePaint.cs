@@ -105,7 +105,7 @@ namespace F210_
         private int sor_VerDragYPos = 0;//垂直拖动y轴位置
         #endregion
         private MouseHook mouse = new MouseHook();
-        private string strPath = System.IO.Path.Combine(Application.StartupPath, "Image", "zoom") + System.IO.Path.DirectorySeparatorChar;
+        private string strPath = System.IO.Path.Combine(FormMain.proPath, "Image", "zoom") + System.IO.Path.DirectorySeparatorChar;
         
         private string language = string.Empty;
         private DataTable dt = new DataTable();
