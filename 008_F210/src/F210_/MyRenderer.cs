@@ -8,8 +8,41 @@ namespace F210_
     /// </summary>
     public class MyRenderer : ToolStripProfessionalRenderer
     {
+        private void SetDropDownRenderer(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                ToolStripMenuItem menuItem = item as ToolStripMenuItem;
+                if (menuItem != null && menuItem.HasDropDownItems && menuItem.DropDown.Renderer != this)
+                {
+                    menuItem.DropDown.Renderer = this;
+                    SetDropDownRenderer(menuItem.DropDownItems);
+                }
+            }
+        }
+
+        protected override void OnRenderImageMargin(ToolStripRenderEventArgs e)
+        {
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(0, 35, 78)))
+            {
+                e.Graphics.FillRectangle(brush, e.AffectedBounds);
+            }
+        }
+
+        protected override void OnRenderArrow(ToolStripArrowRenderEventArgs e)
+        {
+            e.ArrowColor = Color.White;
+            base.OnRenderArrow(e);
+        }
+
         protected override void OnRenderToolStripBackground(ToolStripRenderEventArgs e)
         {
+            // The drop-down menus are drawn by this renderer too: under Mono they do not take the
+            // menu bar's renderer, so it is handed on to them when the menu bar is drawn.
+            if (!(e.ToolStrip is ToolStripDropDown))
+            {
+                SetDropDownRenderer(e.ToolStrip.Items);
+            }
             using (SolidBrush brush = new SolidBrush(Color.FromArgb(0, 35, 78)))
             {
                 e.Graphics.FillRectangle(brush, e.AffectedBounds);
@@ -27,6 +60,10 @@ namespace F210_
 
         protected override void OnRenderToolStripBorder(ToolStripRenderEventArgs e)
         {
+            if (e.ToolStrip is ToolStripDropDown)
+            {
+                e.Graphics.DrawRectangle(Pens.SteelBlue, 0, 0, e.ToolStrip.Width - 1, e.ToolStrip.Height - 1);
+            }
         }
     }
 
