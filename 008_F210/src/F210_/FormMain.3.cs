@@ -110,7 +110,12 @@ namespace F210_
             ToolStrip content = new ToolStrip();
             content.Dock = DockStyle.Top;
             ToolStripItem print = content.Items.Add("Print");
-            print.Click += (s, a) => this.printPreviewDialog.Document.Print();
+            print.Click += (s, a) =>
+            {
+                // Mono's preview leaves its own controller on the document.
+                this.printDocument.PrintController = new StandardPrintController();
+                this.printDocument.Print();
+            };
             print.Click += new EventHandler(this.PrintClick);
             this.printPreviewDialog.Controls.Add(content);
             return content;

@@ -21,14 +21,15 @@ namespace F210_
         /// </summary>
         private void printDocument_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
-            // These resources are disposed when the page ends, including e.Graphics itself, so
-            // nothing drawn here may be kept for a later page.
+            // These resources are disposed when the page ends. e.Graphics belongs to the print
+            // controller (under Mono one Graphics serves every page of a printed job), so it is
+            // not disposed here.
             using (Pen pen = new Pen(Color.FromArgb(0, 173, 238), 1))
             using (StringFormat stringFormat = new StringFormat())
             using (StringFormat stringFormat0 = new StringFormat())
             using (SolidBrush SolidBrush = new SolidBrush(Color.Black))
-            using (Graphics g = e.Graphics)
             {
+            Graphics g = e.Graphics;
             // Local y cursor. It restarts at 14 on every page; only the counters held in fields
             // survive between pages.
             int yPosTemp = 14;                                 //YÖá¸ß¶È¼ÇÂ¼
