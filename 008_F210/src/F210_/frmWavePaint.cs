@@ -24,6 +24,9 @@ namespace F210_
             // btns is indexed.
             btns = new Button[] { btn1, btn2, btnY2, btn3 };
             LineInitialize();
+            // Mono's DataGridView moves its current cell to the first row when its window is made,
+            // so the hidden drop-down's window is made here, before any row is added.
+            dgvIp.Handle.ToInt32();
             mouse.OnMouseActivity += new MouseEventHandler(mouse_OnMouseActivity);
             // The trace drop-down follows FormMain's list of opened files.
             FormMain.OnSorListChange += FormMain_OnSorListChange;
