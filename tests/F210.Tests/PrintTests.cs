@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Reflection;
+using F210_;
+using Xunit;
+
+namespace F210.Tests
+{
+    public class PrintTests
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        static object Call(object target, string name, params object[] args)
+        {
+            Type type = target as Type ?? target.GetType();
+            return type.GetMethod(name, Any, null, Array.ConvertAll(args, a => a.GetType()), null)
+                .Invoke(target is Type ? null : target, args);
+        }
+
+        // The document's own events, raised in the order PrintDocument.Print raises them, each page
+        // drawn on a white A4 bitmap (Mono's Print refuses to start without an installed printer).
+        static List<Bitmap> Print(PrintDocument doc)
+        {
+            var pages = new List<Bitmap>();
+            Call(doc, "OnBeginPrint", new PrintEventArgs());
+            PrintPageEventArgs e;
+            do
+            {
+                var page = new Bitmap(827, 1169);
+                pages.Add(page);
+                using (Graphics g = Graphics.FromImage(page))
+                {
+                    g.Clear(Color.White);
+                    e = new PrintPageEventArgs(g, new Rectangle(100, 100, 627, 969), new Rectangle(0, 0, 827, 1169), null);
+                    Call(doc, "OnPrintPage", e);
+                }
+            } while (e.HasMorePages && pages.Count < 10);
+            return pages;
+        }
+
+        // Rows of the page that the event table's grid (the report's blue pen) crosses from side to side.
+        static int GridLines(Bitmap page)
+        {
+            int lines = 0;
+            for (int y = 0; y < page.Height; y++)
+            {
+                int blue = 0;
+                for (int x = 0; x < page.Width; x++)
+                {
+                    Color c = page.GetPixel(x, y);
+                    if (c.B > 200 && c.R < 100) blue++;
+                }
+                if (blue > page.Width / 2) lines++;
+            }
+            return lines;
+        }
+
+        static int DarkPixels(Bitmap page, Rectangle area)
+        {
+            int dark = 0;
+            for (int y = area.Top; y < area.Bottom; y++)
+                for (int x = area.Left; x < area.Right; x++)
+                    if (page.GetPixel(x, y).GetBrightness() < 0.3f) dark++;
+            return dark;
+        }
+
+        [Fact]
+        public void CurrentTraceLayoutPrintsItsInformationThenItsEventTable()
+        {
+            Call(typeof(FormMain).Assembly.GetType("F210_.Program"), "LoadConfig");
+            SetConfig_Print print = SetConfig.Instance.PrintConfig;
+            print.bPrintMultiTraces = false;
+            print.bPrintAll = false;
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".sor");
+            File.WriteAllBytes(file, SorSample.Build());
+            using (FormMain form = new FormMain())
+            {
+                form.Show();
+                Call(form, "SaveSorDictionary", file);
+                ((Action<int>)typeof(FormMain).GetField("an", Any).GetValue(null))(1);
+                var doc = (PrintDocument)typeof(FormMain).GetField("printDocument", Any).GetValue(form);
+
+                List<Bitmap> pages = Print(doc);
+
+                // Page 1: title, trace information, conditions, fibre, trace and marks; page 2:
+                // the event table, which always starts a page of its own.
+                Assert.Equal(2, pages.Count);
+                // The value column of the trace information (file name, operator, device) is
+                // drawn; the blank right margin is not.
+                Assert.True(DarkPixels(pages[0], new Rectangle(200, 100, 180, 60)) > 100);
+                Assert.Equal(0, DarkPixels(pages[0], new Rectangle(800, 0, 27, 1169)));
+                // The table: the title rule, the top and bottom of the header, and one rule
+                // under each of the sample's three events.
+                Assert.Equal(6, GridLines(pages[1]));
+                // Printing again starts over from the first page.
+                Assert.Equal(2, Print(doc).Count);
+            }
+            File.Delete(file);
+        }
+    }
+}
