@@ -76,6 +76,11 @@ namespace F210.Tests
             print.bPrintAll = false;
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".sor");
             File.WriteAllBytes(file, SorSample.Build());
+            // The trace-list delegates are static: panes made by other tests are still on them.
+            foreach (string name in new[] { "am", "an", "ao" })
+            {
+                typeof(FormMain).GetField(name, Any).SetValue(null, null);
+            }
             using (FormMain form = new FormMain())
             {
                 form.Show();
