@@ -8,6 +8,13 @@ namespace F210_
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            // Containers of the docked layout: tool buttons on top, scroll bars and distances at the
+            // bottom, zoom buttons and the vertical scroll bar on the right.
+            System.Windows.Forms.Panel panelTop = new System.Windows.Forms.Panel();
+            System.Windows.Forms.Panel panelBottom = new System.Windows.Forms.Panel();
+            System.Windows.Forms.Panel panelH = new System.Windows.Forms.Panel();
+            System.Windows.Forms.Panel panelRight = new System.Windows.Forms.Panel();
+            System.Windows.Forms.Panel panelV = new System.Windows.Forms.Panel();
             this.picWave = new System.Windows.Forms.PictureBox();
             this.pictureBox2 = new System.Windows.Forms.PictureBox();
             this.pictureBox3 = new System.Windows.Forms.PictureBox();
@@ -277,7 +284,7 @@ namespace F210_
             this.pictureBox8.Location = new System.Drawing.Point(0, 56);
             this.pictureBox8.Size = new System.Drawing.Size(50, 330);
             this.pictureBox8.Name = "pictureBox8";
-            this.pictureBox8.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
+            this.pictureBox8.Dock = System.Windows.Forms.DockStyle.Left;
             this.pictureBox8.TabStop = false;
             this.pictureBox8.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBox8_Paint);
             // 
@@ -286,7 +293,7 @@ namespace F210_
             this.picWave.Location = new System.Drawing.Point(52, 56);
             this.picWave.Size = new System.Drawing.Size(828, 330);
             this.picWave.Name = "picWave";
-            this.picWave.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
+            this.picWave.Dock = System.Windows.Forms.DockStyle.Fill;
             this.picWave.BackColor = System.Drawing.Color.Black;
             this.picWave.ContextMenuStrip = this.contextMenuStrip1;
             this.picWave.TabStop = false;
@@ -302,7 +309,7 @@ namespace F210_
             this.pictureBox2.Location = new System.Drawing.Point(882, 56);
             this.pictureBox2.Size = new System.Drawing.Size(14, 14);
             this.pictureBox2.Name = "pictureBox2";
-            this.pictureBox2.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
+            this.pictureBox2.Dock = System.Windows.Forms.DockStyle.Top;
             this.pictureBox2.BackColor = System.Drawing.Color.FromArgb(160, 176, 196);
             this.pictureBox2.TabStop = false;
             this.pictureBox2.Click += new System.EventHandler(this.pictureBox2_Click);
@@ -312,7 +319,7 @@ namespace F210_
             this.pictureBox3.Location = new System.Drawing.Point(882, 372);
             this.pictureBox3.Size = new System.Drawing.Size(14, 14);
             this.pictureBox3.Name = "pictureBox3";
-            this.pictureBox3.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
+            this.pictureBox3.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.pictureBox3.BackColor = System.Drawing.Color.FromArgb(160, 176, 196);
             this.pictureBox3.TabStop = false;
             this.pictureBox3.Click += new System.EventHandler(this.pictureBox3_Click);
@@ -322,7 +329,7 @@ namespace F210_
             this.vPanel.Location = new System.Drawing.Point(882, 71);
             this.vPanel.Size = new System.Drawing.Size(14, 300);
             this.vPanel.Name = "vPanel";
-            this.vPanel.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
+            this.vPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.vPanel.BackColor = System.Drawing.Color.FromArgb(220, 226, 232);
             this.vPanel.Controls.Add(this.vScroll);
             // 
@@ -342,7 +349,7 @@ namespace F210_
             this.pictureBox5.Location = new System.Drawing.Point(52, 388);
             this.pictureBox5.Size = new System.Drawing.Size(14, 14);
             this.pictureBox5.Name = "pictureBox5";
-            this.pictureBox5.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
+            this.pictureBox5.Dock = System.Windows.Forms.DockStyle.Left;
             this.pictureBox5.BackColor = System.Drawing.Color.FromArgb(160, 176, 196);
             this.pictureBox5.TabStop = false;
             this.pictureBox5.Click += new System.EventHandler(this.pictureBox5_Click);
@@ -352,7 +359,7 @@ namespace F210_
             this.pictureBox6.Location = new System.Drawing.Point(866, 388);
             this.pictureBox6.Size = new System.Drawing.Size(14, 14);
             this.pictureBox6.Name = "pictureBox6";
-            this.pictureBox6.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
+            this.pictureBox6.Dock = System.Windows.Forms.DockStyle.Right;
             this.pictureBox6.BackColor = System.Drawing.Color.FromArgb(160, 176, 196);
             this.pictureBox6.TabStop = false;
             this.pictureBox6.Click += new System.EventHandler(this.pictureBox6_Click);
@@ -362,7 +369,7 @@ namespace F210_
             this.hPanel.Location = new System.Drawing.Point(67, 388);
             this.hPanel.Size = new System.Drawing.Size(798, 14);
             this.hPanel.Name = "hPanel";
-            this.hPanel.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
+            this.hPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.hPanel.BackColor = System.Drawing.Color.FromArgb(220, 226, 232);
             this.hPanel.Controls.Add(this.hScroll);
             // 
@@ -382,7 +389,7 @@ namespace F210_
             this.tbSoure.Location = new System.Drawing.Point(52, 406);
             this.tbSoure.Size = new System.Drawing.Size(80, 21);
             this.tbSoure.Name = "tbSoure";
-            this.tbSoure.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
+            this.tbSoure.Dock = System.Windows.Forms.DockStyle.Left;
             this.tbSoure.ReadOnly = true;
             this.tbSoure.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.tbSoure.Text = "";
@@ -394,7 +401,7 @@ namespace F210_
             this.txtUnitBegin.Location = new System.Drawing.Point(133, 406);
             this.txtUnitBegin.Size = new System.Drawing.Size(28, 21);
             this.txtUnitBegin.Name = "txtUnitBegin";
-            this.txtUnitBegin.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
+            this.txtUnitBegin.Dock = System.Windows.Forms.DockStyle.Left;
             this.txtUnitBegin.ReadOnly = true;
             this.txtUnitBegin.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtUnitBegin.Text = "km";
@@ -404,7 +411,7 @@ namespace F210_
             this.tbEnd.Location = new System.Drawing.Point(770, 406);
             this.tbEnd.Size = new System.Drawing.Size(80, 21);
             this.tbEnd.Name = "tbEnd";
-            this.tbEnd.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
+            this.tbEnd.Dock = System.Windows.Forms.DockStyle.Right;
             this.tbEnd.ReadOnly = true;
             this.tbEnd.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.tbEnd.Text = "";
@@ -416,17 +423,16 @@ namespace F210_
             this.txtUnitEnd.Location = new System.Drawing.Point(851, 406);
             this.txtUnitEnd.Size = new System.Drawing.Size(28, 21);
             this.txtUnitEnd.Name = "txtUnitEnd";
-            this.txtUnitEnd.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
+            this.txtUnitEnd.Dock = System.Windows.Forms.DockStyle.Right;
             this.txtUnitEnd.ReadOnly = true;
             this.txtUnitEnd.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtUnitEnd.Text = "km";
             // 
             // btnRestore
             // 
-            this.btnRestore.Location = new System.Drawing.Point(900, 56);
+            this.btnRestore.Location = new System.Drawing.Point(6, 4);
             this.btnRestore.Size = new System.Drawing.Size(32, 32);
             this.btnRestore.Name = "btnRestore";
-            this.btnRestore.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.btnRestore.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnRestore.FlatAppearance.BorderSize = 0;
             this.btnRestore.Image = System.Drawing.Image.FromFile(this.strPath + "Restore.png");
@@ -437,10 +443,9 @@ namespace F210_
             // 
             // btnHZoomIn
             // 
-            this.btnHZoomIn.Location = new System.Drawing.Point(900, 92);
+            this.btnHZoomIn.Location = new System.Drawing.Point(6, 40);
             this.btnHZoomIn.Size = new System.Drawing.Size(32, 32);
             this.btnHZoomIn.Name = "btnHZoomIn";
-            this.btnHZoomIn.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.btnHZoomIn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnHZoomIn.FlatAppearance.BorderSize = 0;
             this.btnHZoomIn.Image = System.Drawing.Image.FromFile(this.strPath + "HorizontalPlus.png");
@@ -451,10 +456,9 @@ namespace F210_
             // 
             // btnHZoomOut
             // 
-            this.btnHZoomOut.Location = new System.Drawing.Point(900, 128);
+            this.btnHZoomOut.Location = new System.Drawing.Point(6, 76);
             this.btnHZoomOut.Size = new System.Drawing.Size(32, 32);
             this.btnHZoomOut.Name = "btnHZoomOut";
-            this.btnHZoomOut.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.btnHZoomOut.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnHZoomOut.FlatAppearance.BorderSize = 0;
             this.btnHZoomOut.Image = System.Drawing.Image.FromFile(this.strPath + "HorizontalMinus.png");
@@ -465,10 +469,9 @@ namespace F210_
             // 
             // btnVZoomIn
             // 
-            this.btnVZoomIn.Location = new System.Drawing.Point(900, 164);
+            this.btnVZoomIn.Location = new System.Drawing.Point(6, 112);
             this.btnVZoomIn.Size = new System.Drawing.Size(32, 32);
             this.btnVZoomIn.Name = "btnVZoomIn";
-            this.btnVZoomIn.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.btnVZoomIn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnVZoomIn.FlatAppearance.BorderSize = 0;
             this.btnVZoomIn.Image = System.Drawing.Image.FromFile(this.strPath + "VerticalPlus.png");
@@ -479,10 +482,9 @@ namespace F210_
             // 
             // btnVZoomOut
             // 
-            this.btnVZoomOut.Location = new System.Drawing.Point(900, 200);
+            this.btnVZoomOut.Location = new System.Drawing.Point(6, 148);
             this.btnVZoomOut.Size = new System.Drawing.Size(32, 32);
             this.btnVZoomOut.Name = "btnVZoomOut";
-            this.btnVZoomOut.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.btnVZoomOut.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnVZoomOut.FlatAppearance.BorderSize = 0;
             this.btnVZoomOut.Image = System.Drawing.Image.FromFile(this.strPath + "VerticalMinus.png");
@@ -493,10 +495,9 @@ namespace F210_
             // 
             // btnVHZoomIN
             // 
-            this.btnVHZoomIN.Location = new System.Drawing.Point(900, 236);
+            this.btnVHZoomIN.Location = new System.Drawing.Point(6, 184);
             this.btnVHZoomIN.Size = new System.Drawing.Size(32, 32);
             this.btnVHZoomIN.Name = "btnVHZoomIN";
-            this.btnVHZoomIN.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.btnVHZoomIN.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnVHZoomIN.FlatAppearance.BorderSize = 0;
             this.btnVHZoomIN.Image = System.Drawing.Image.FromFile(this.strPath + "AllVH.png");
@@ -507,10 +508,9 @@ namespace F210_
             // 
             // btnVHZoomOut
             // 
-            this.btnVHZoomOut.Location = new System.Drawing.Point(900, 272);
+            this.btnVHZoomOut.Location = new System.Drawing.Point(6, 220);
             this.btnVHZoomOut.Size = new System.Drawing.Size(32, 32);
             this.btnVHZoomOut.Name = "btnVHZoomOut";
-            this.btnVHZoomOut.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.btnVHZoomOut.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnVHZoomOut.FlatAppearance.BorderSize = 0;
             this.btnVHZoomOut.Image = System.Drawing.Image.FromFile(this.strPath + "AllVHM.png");
@@ -521,10 +521,9 @@ namespace F210_
             // 
             // btnAddEvent
             // 
-            this.btnAddEvent.Location = new System.Drawing.Point(900, 308);
+            this.btnAddEvent.Location = new System.Drawing.Point(6, 256);
             this.btnAddEvent.Size = new System.Drawing.Size(32, 32);
             this.btnAddEvent.Name = "btnAddEvent";
-            this.btnAddEvent.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.btnAddEvent.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnAddEvent.FlatAppearance.BorderSize = 0;
             this.btnAddEvent.Image = System.Drawing.Image.FromFile(this.strPath + "AddEvent.png");
@@ -632,45 +631,69 @@ namespace F210_
             // 
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(940, 430);
+            // 
+            // panelTop, panelBottom, panelH, panelRight, panelV
+            // 
+            panelTop.Dock = System.Windows.Forms.DockStyle.Top;
+            panelTop.Size = new System.Drawing.Size(940, 56);
+            panelTop.Controls.Add(this.picSorName);
+            panelTop.Controls.Add(this.btnNextCure);
+            panelTop.Controls.Add(this.btnMove);
+            panelTop.Controls.Add(this.btnClearTrace);
+            panelTop.Controls.Add(this.btnClearMark);
+            panelTop.Controls.Add(this.btnLNK);
+            panelTop.Controls.Add(this.btnSFT);
+            panelTop.Controls.Add(this.btnTPA);
+            panelTop.Controls.Add(this.button2);
+            panelTop.Controls.Add(this.btn2dian);
+            panelTop.Controls.Add(this.btn4dian);
+            panelTop.Controls.Add(this.btn1);
+            panelTop.Controls.Add(this.btn2);
+            panelTop.Controls.Add(this.btnY2);
+            panelTop.Controls.Add(this.btn3);
+            panelTop.Controls.Add(this.textBox1);
+            panelTop.Controls.Add(this.textBox2);
+            panelTop.Controls.Add(this.lbName);
+            panelH.Dock = System.Windows.Forms.DockStyle.Top;
+            panelH.Size = new System.Drawing.Size(940, 16);
+            panelH.Padding = new System.Windows.Forms.Padding(0, 2, 0, 0);
+            panelH.Controls.Add(this.hPanel);
+            panelH.Controls.Add(this.pictureBox5);
+            panelH.Controls.Add(this.pictureBox6);
+            panelBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
+            panelBottom.Size = new System.Drawing.Size(940, 40);
+            panelBottom.Padding = new System.Windows.Forms.Padding(50, 0, 60, 0);
+            panelBottom.Controls.Add(this.txtUnitBegin);
+            panelBottom.Controls.Add(this.tbSoure);
+            panelBottom.Controls.Add(this.tbEnd);
+            panelBottom.Controls.Add(this.txtUnitEnd);
+            panelBottom.Controls.Add(panelH);
+            panelV.Dock = System.Windows.Forms.DockStyle.Right;
+            panelV.Size = new System.Drawing.Size(16, 300);
+            panelV.Padding = new System.Windows.Forms.Padding(2, 0, 0, 0);
+            panelV.Controls.Add(this.vPanel);
+            panelV.Controls.Add(this.pictureBox2);
+            panelV.Controls.Add(this.pictureBox3);
+            panelRight.Dock = System.Windows.Forms.DockStyle.Right;
+            panelRight.Size = new System.Drawing.Size(44, 300);
+            panelRight.Controls.Add(this.btnRestore);
+            panelRight.Controls.Add(this.btnHZoomIn);
+            panelRight.Controls.Add(this.btnHZoomOut);
+            panelRight.Controls.Add(this.btnVZoomIn);
+            panelRight.Controls.Add(this.btnVZoomOut);
+            panelRight.Controls.Add(this.btnVHZoomIN);
+            panelRight.Controls.Add(this.btnVHZoomOut);
+            panelRight.Controls.Add(this.btnAddEvent);
+            // 
+            // frmWavePaint
+            // 
             this.Controls.Add(this.doubleBufferPanel1);
-            this.Controls.Add(this.picSorName);
-            this.Controls.Add(this.btnNextCure);
-            this.Controls.Add(this.btnMove);
-            this.Controls.Add(this.btnClearTrace);
-            this.Controls.Add(this.btnClearMark);
-            this.Controls.Add(this.btnLNK);
-            this.Controls.Add(this.btnSFT);
-            this.Controls.Add(this.btnTPA);
-            this.Controls.Add(this.button2);
-            this.Controls.Add(this.btn2dian);
-            this.Controls.Add(this.btn4dian);
-            this.Controls.Add(this.btn1);
-            this.Controls.Add(this.btn2);
-            this.Controls.Add(this.btnY2);
-            this.Controls.Add(this.btn3);
-            this.Controls.Add(this.textBox1);
-            this.Controls.Add(this.textBox2);
-            this.Controls.Add(this.lbName);
-            this.Controls.Add(this.pictureBox8);
             this.Controls.Add(this.picWave);
-            this.Controls.Add(this.pictureBox2);
-            this.Controls.Add(this.vPanel);
-            this.Controls.Add(this.pictureBox3);
-            this.Controls.Add(this.pictureBox5);
-            this.Controls.Add(this.hPanel);
-            this.Controls.Add(this.pictureBox6);
-            this.Controls.Add(this.tbSoure);
-            this.Controls.Add(this.txtUnitBegin);
-            this.Controls.Add(this.tbEnd);
-            this.Controls.Add(this.txtUnitEnd);
-            this.Controls.Add(this.btnRestore);
-            this.Controls.Add(this.btnHZoomIn);
-            this.Controls.Add(this.btnHZoomOut);
-            this.Controls.Add(this.btnVZoomIn);
-            this.Controls.Add(this.btnVZoomOut);
-            this.Controls.Add(this.btnVHZoomIN);
-            this.Controls.Add(this.btnVHZoomOut);
-            this.Controls.Add(this.btnAddEvent);
+            this.Controls.Add(this.pictureBox8);
+            this.Controls.Add(panelV);
+            this.Controls.Add(panelRight);
+            this.Controls.Add(panelBottom);
+            this.Controls.Add(panelTop);
             this.CloseButtonVisible = false;
             this.Name = "frmWavePaint";
             this.Text = "Waveform";
