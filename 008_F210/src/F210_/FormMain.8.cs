@@ -90,11 +90,13 @@ namespace F210_
 
         private void CloseSorFile(string fullName)
         {
-            sorList.Remove(fullName);
+            // The trace list drops the file first, while the file is still open: the list may show
+            // it once more as its selection moves.
             if (ao != null)
             {
                 ao(fullName);
             }
+            sorList.Remove(fullName);
         }
 
         /// <summary>

@@ -667,12 +667,13 @@ namespace F210_
         }
         private void FormMain_OnSorListRemove(string obj)
         {
-            // The removed file's row is deleted, so the paths and the grid rows stay aligned.
+            // The removed file's row is deleted, so the paths and the grid rows stay aligned. The row
+            // goes first: removing it changes the selection, which still reads the path list.
             int index = sorNameList.IndexOf(obj);
             if (index > -1)
             {
-                sorNameList.RemoveAt(index);
                 dgvIp.Rows.RemoveAt(index);
+                sorNameList.RemoveAt(index);
             }
         }
 
