@@ -64,6 +64,9 @@ namespace F210_
 
             protected override int MeasureHeight() { return Font.Height + 6; }
 
+            // A content's title changed (e.g. the language was switched).
+            protected override void OnRefreshChanges() { Invalidate(); }
+
             protected override void EnsureTabVisible(IDockContent content) { }
 
             protected override int HitTest(Point point) { return DockPane.ActiveContent == null ? -1 : DockPane.Contents.IndexOf(DockPane.ActiveContent); }
