@@ -113,7 +113,7 @@ namespace F210_
             print.Click += (s, a) =>
             {
                 // Mono's preview leaves its own controller on the document.
-                this.printDocument.PrintController = new StandardPrintController();
+                this.printDocument.PrintController = NewPrintController();
                 this.printDocument.Print();
             };
             print.Click += new EventHandler(this.PrintClick);
@@ -131,7 +131,7 @@ namespace F210_
                     // made in it apply through the shared PrinterSettings.
                     this.printDialog.Document = this.printDocument;
                     // StandardPrintController prints without showing the progress dialog.
-                    this.printDocument.PrintController = new StandardPrintController();
+                    this.printDocument.PrintController = NewPrintController();
                     this.printDocument.Print();
                 }
             }
@@ -144,9 +144,57 @@ namespace F210_
                 if (this.printDialog.ShowDialog() == DialogResult.OK)
                 {
                     this.printDialog.Document = this.printDocument;
-                    this.printDocument.PrintController = new StandardPrintController();
+                    this.printDocument.PrintController = NewPrintController();
                     this.printDocument.Print();
                 }
+            }
+        }
+
+        /// <summary>
+        /// StandardPrintController, except under Mono: its PostScript output (libgdiplus) places
+        /// text at the page coordinates taken as points, away from the lines and images, so there
+        /// each page is drawn on a bitmap (200 pixels an inch) that is printed whole.
+        /// </summary>
+        private static PrintController NewPrintController()
+        {
+            return Type.GetType("Mono.Runtime") == null ? new StandardPrintController() : new BitmapPagePrintController();
+        }
+
+        private class BitmapPagePrintController : PrintController
+        {
+            private readonly StandardPrintController printer = new StandardPrintController();
+            private Graphics printerGraphics;
+            private Bitmap page;
+
+            public override void OnStartPrint(PrintDocument document, PrintEventArgs e)
+            {
+                printer.OnStartPrint(document, e);
+            }
+
+            public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
+            {
+                printerGraphics = printer.OnStartPage(document, e);
+                page = new Bitmap(e.PageBounds.Width * 2, e.PageBounds.Height * 2);
+                // Drawn in hundredths of an inch, the unit of a printer's page, at twice the size.
+                page.SetResolution(100, 100);
+                Graphics g = Graphics.FromImage(page);
+                g.Clear(Color.White);
+                g.ScaleTransform(2, 2);
+                return g;
+            }
+
+            public override void OnEndPage(PrintDocument document, PrintPageEventArgs e)
+            {
+                e.Graphics.Dispose();
+                printerGraphics.DrawImage(page, e.PageBounds);
+                // The page is written when it ends, so the bitmap is kept until then.
+                printer.OnEndPage(document, e);
+                page.Dispose();
+            }
+
+            public override void OnEndPrint(PrintDocument document, PrintEventArgs e)
+            {
+                printer.OnEndPrint(document, e);
             }
         }
 
