@@ -279,10 +279,17 @@ namespace F210_
             //单击窗口顶端，拖动窗口
             if (e.Button == MouseButtons.Left && e.Clicks == 1)
             {
-                ReleaseCapture();
                 // Sending the system-command message with 0xF012 after releasing the mouse capture
-                // lets the borderless top panel drag the window like a title bar.
-                SendMessage(this.Handle, WM_SYSCOMMAND, 0xF012, 0);
+                // lets the borderless top panel drag the window like a title bar. user32 exists only
+                // on Windows: under Mono the window is not dragged.
+                try
+                {
+                    ReleaseCapture();
+                    SendMessage(this.Handle, WM_SYSCOMMAND, 0xF012, 0);
+                }
+                catch (Exception ex) when (ex is EntryPointNotFoundException || ex is DllNotFoundException)
+                {
+                }
             }
             //双击窗口顶端，窗口最大化
             else if (e.Button == MouseButtons.Left && e.Clicks == 2)
