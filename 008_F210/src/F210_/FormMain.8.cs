@@ -114,6 +114,7 @@ namespace F210_
             else
             {
                 CurSorIndex = -1;
+                frmWave.InitDgv();
                 frmWave.CloseGraph();
                 frmEvents.ClearEventList();
                 frmPropertie.ClearInfo();

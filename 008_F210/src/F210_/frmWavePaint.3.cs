@@ -887,6 +887,13 @@ namespace F210_
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                FormMain.OnSorListChange -= FormMain_OnSorListChange;
+                FormMain.OnChangeDgvSelectedIndex -= FormMain_OnChangeDgvSelectedIndex;
+                FormMain.OnSorListRemove -= FormMain_OnSorListRemove;
+                mouse.Stop();
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
