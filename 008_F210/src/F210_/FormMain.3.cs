@@ -168,6 +168,22 @@ namespace F210_
 
             public override void OnStartPrint(PrintDocument document, PrintEventArgs e)
             {
+                // Printing to a file writes PostScript to PrintFileName; where the print dialog
+                // leaves it empty, the name is asked for here (Windows asks for it itself).
+                PrinterSettings settings = document.PrinterSettings;
+                if (settings.PrintToFile && string.IsNullOrEmpty(settings.PrintFileName))
+                {
+                    using (SaveFileDialog dialog = new SaveFileDialog())
+                    {
+                        dialog.Filter = "PostScript (*.ps)|*.ps";
+                        if (dialog.ShowDialog() != DialogResult.OK)
+                        {
+                            e.Cancel = true;
+                            return;
+                        }
+                        settings.PrintFileName = dialog.FileName;
+                    }
+                }
                 printer.OnStartPrint(document, e);
             }
 
