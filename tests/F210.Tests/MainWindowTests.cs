@@ -64,7 +64,7 @@ namespace F210.Tests
                 // Only reflective events (code "1...") show a reflectance.
                 Assert.Equal("", table.Rows[1]["Reflectance (dB)"]);
                 Assert.Equal("-14.000", table.Rows[2]["Reflectance (dB)"]);
-                Assert.Equal("0.122", table.Rows[2]["Cumulative loss (dB)"]);
+                Assert.Equal("0.122", table.Rows[2]["Cumulative Loss (dB)"]);
                 Assert.Equal(0.1221, events.totalChainLoss, 4);
             }
         }

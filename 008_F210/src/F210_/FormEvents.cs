@@ -23,6 +23,9 @@ namespace F210_
         private SORFILE sor;
         //打印用的事件表
         private DataTable printTable = new DataTable();
+        //语言表和当前语言（FormMain.SendLanguage）
+        private DataTable languageDt;
+        private string language = "English";
 
         /// <summary>
         /// 链路总损耗（最后一个事件处的累计损耗，dB）
@@ -72,6 +75,34 @@ namespace F210_
             Name = "FormEvents";
             CloseButtonVisible = false;
             FormClosing += new FormClosingEventHandler(FormEvents_FormClosing);
+            FormMain.SendLanguage += FormMain_SendLanguage;
+        }
+
+        /// <summary>
+        /// 切换语言后重新生成事件表的表头
+        /// </summary>
+        private void FormMain_SendLanguage(string language, DataTable dt)
+        {
+            this.language = language;
+            languageDt = dt;
+            if (dgvEvents.DataSource != null)
+            {
+                dgvEvents.DataSource = BuildTable(sor, false);
+            }
+        }
+
+        private string L(int row, string english)
+        {
+            return FormProperties.LanguageText(languageDt, language, row, english);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                FormMain.SendLanguage -= FormMain_SendLanguage;
+            }
+            base.Dispose(disposing);
         }
 
         /// <summary>
@@ -122,15 +153,15 @@ namespace F210_
             string unitName = FormProperties.DistanceUnit(out unit);
 
             DataTable table = new DataTable();
-            table.Columns.Add("No.");
-            if (cfg.EventType) table.Columns.Add("Type");
-            if (cfg.Distance) table.Columns.Add("Distance (" + unitName + ")");
-            if (cfg.ZoneDistance) table.Columns.Add("Section (" + unitName + ")");
-            if (cfg.WeldLoss) table.Columns.Add("Loss (dB)");
-            if (cfg.Reflex) table.Columns.Add("Reflectance (dB)");
-            if (cfg.AccumulatedLoss) table.Columns.Add("Cumulative loss (dB)");
-            if (cfg.AttenuationFactor) table.Columns.Add("Attenuation (dB/km)");
-            if (cfg.RefractiveIndex) table.Columns.Add("IOR");
+            table.Columns.Add(L(306, "Event No."));
+            if (cfg.EventType) table.Columns.Add(L(307, "Event Type"));
+            if (cfg.Distance) table.Columns.Add(L(248, "Distance") + " (" + unitName + ")");
+            if (cfg.ZoneDistance) table.Columns.Add(L(242, "Fiber Length") + " (" + unitName + ")");
+            if (cfg.WeldLoss) table.Columns.Add(L(247, "Loss") + " (dB)");
+            if (cfg.Reflex) table.Columns.Add(L(341, "Reflectance (dB)"));
+            if (cfg.AccumulatedLoss) table.Columns.Add(L(302, "Cumulative Loss (dB)"));
+            if (cfg.AttenuationFactor) table.Columns.Add(L(347, "Attenuation Coefficient") + " (dB/km)");
+            if (cfg.RefractiveIndex) table.Columns.Add(L(236, "Refractive Index"));
             if (cfg.Remarks) table.Columns.Add("Comment");
 
             int total = sorFile.KeyEvents.sKeyEventTotalNum;
@@ -178,7 +209,7 @@ namespace F210_
         /// <summary>
         /// 事件类型代码（如 "1F9999"）：第1位 1 为反射、0 为非反射；第2位 E 为光纤末端
         /// </summary>
-        private static string EventTypeName(string code, int index, int total)
+        private string EventTypeName(string code, int index, int total)
         {
             if (index == 0)
             {
@@ -186,13 +217,13 @@ namespace F210_
             }
             if (code.Length > 1 && code[1] == 'E')
             {
-                return "End";
+                return L(312, "Fiber End Event");
             }
             if (code.Length > 1 && code[1] == 'O')
             {
                 return "Out of range";
             }
-            return code.StartsWith("1") ? "Reflective" : "Non-reflective";
+            return code.StartsWith("1") ? L(310, "Reflective Event") : L(311, "Non-reflective Event");
         }
 
         private void dgvEvents_CellClick(object sender, DataGridViewCellEventArgs e)

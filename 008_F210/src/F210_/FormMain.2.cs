@@ -411,6 +411,11 @@ namespace F210_
             SetSplitDis();
 
             setLanguageMenu(languageDt);
+            // The panes take the saved language, as they do when it is switched.
+            if (sendLanguage != null)
+            {
+                sendLanguage(curLanguage, languageDt);
+            }
         }
 
         /// <summary>

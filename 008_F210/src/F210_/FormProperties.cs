@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -26,6 +27,10 @@ namespace F210_
         private string cursorXY = "";
         private string[] markInfo = new string[0];
         private string[,] metricalInfo = new string[0, 2];
+        private SORFILE? sorFile = null;
+        //语言表和当前语言（FormMain.SendLanguage）
+        private DataTable languageDt;
+        private string language = "English";
 
         /// <summary>
         /// 链路损耗（dB）
@@ -64,7 +69,48 @@ namespace F210_
             Text = "Metrical information";
             Name = "FormProperties";
             CloseButtonVisible = false;
+            FormMain.SendLanguage += FormMain_SendLanguage;
             ShowRows();
+        }
+
+        /// <summary>
+        /// 语言表中某行当前语言的文字（去掉结尾的冒号）；表中没有时用英文
+        /// </summary>
+        internal static string LanguageText(DataTable dt, string language, int row, string english)
+        {
+            string text = "";
+            try
+            {
+                text = dt.Rows[row][language].ToString().TrimEnd(':', '：');
+            }
+            catch (Exception)
+            {
+            }
+            return text == "" ? english : text;
+        }
+
+        private string L(int row, string english)
+        {
+            return LanguageText(languageDt, language, row, english);
+        }
+
+        private void FormMain_SendLanguage(string language, DataTable dt)
+        {
+            this.language = language;
+            languageDt = dt;
+            if (sorFile.HasValue)
+            {
+                LoadMetricalInfo(sorFile.Value);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                FormMain.SendLanguage -= FormMain_SendLanguage;
+            }
+            base.Dispose(disposing);
         }
 
         /// <summary>
@@ -72,6 +118,7 @@ namespace F210_
         /// </summary>
         public void LoadMetricalInfo(SORFILE sor)
         {
+            sorFile = sor;
             SOR_FXD fxd = sor.FixedParams;
             double n = fxd.iGroupIndex / 100000.0;
             // The range and the resolution follow the wave pane's formulas.
@@ -93,18 +140,18 @@ namespace F210_
             string disFormat = "f" + SetConfig.Instance.UnitConfig.DisDecimalNum;
             metricalInfo = new string[,]
             {
-                { "Wavelength", (fxd.sActualWavelength / 10.0).ToString("0.#") + " nm" },
-                { "Pulse width", (fxd.sPulseWidthsUsed != null && fxd.sPulseWidthsUsed.Length > 0 ? fxd.sPulseWidthsUsed[0] : 0) + " ns" },
-                { "Range", (range * unit).ToString(disFormat) + " " + unitName },
-                { "Resolution", resolution.ToString("0.###") + " m" },
-                { "IOR", n.ToString("0.00000") },
+                { L(235, "Wavelength"), (fxd.sActualWavelength / 10.0).ToString("0.#") + " nm" },
+                { L(234, "Pulse Width"), (fxd.sPulseWidthsUsed != null && fxd.sPulseWidthsUsed.Length > 0 ? fxd.sPulseWidthsUsed[0] : 0) + " ns" },
+                { L(233, "Range"), (range * unit).ToString(disFormat) + " " + unitName },
+                { L(298, "Horizontal Resolution"), resolution.ToString("0.###") + " m" },
+                { L(236, "Refractive Index"), n.ToString("0.00000") },
                 { "Averages", fxd.iAveragesNum.ToString() },
-                { "Date", date },
+                { L(283, "Test Date"), date },
                 { "Cable ID", sor.GeneralParams.strCableID ?? "" },
-                { "Fiber ID", sor.GeneralParams.strFiberID ?? "" },
+                { L(228, "Fiber ID"), sor.GeneralParams.strFiberID ?? "" },
                 { "Location A", sor.GeneralParams.strOriginatingLocation ?? "" },
                 { "Location B", sor.GeneralParams.strTerminatingLocation ?? "" },
-                { "Operator", sor.GeneralParams.strOperator ?? "" },
+                { L(231, "Operator"), sor.GeneralParams.strOperator ?? "" },
                 { "Comment", sor.GeneralParams.strComment ?? "" },
                 { "Supplier", sor.SupplierParams.strSupplierName ?? "" },
                 { "OTDR", sor.SupplierParams.strMainframeID ?? "" },
@@ -143,6 +190,7 @@ namespace F210_
         public void ClearInfo()
         {
             metricalInfo = new string[0, 2];
+            sorFile = null;
             markInfo = new string[0];
             cursorXY = "";
             chainLoss = 0;
@@ -162,11 +210,12 @@ namespace F210_
             {
                 return;
             }
-            dgvInfo.Rows.Add("Link loss", chainLoss.ToString(dbFormat) + " dB");
-            dgvInfo.Rows.Add("ORL", spalORL.ToString(dbFormat) + " dB");
-            dgvInfo.Rows.Add("Cursor", cursorXY);
-            string[] names = { "Splice loss (dB)", "Return loss (dB)", "Loss 1-2 (dB)", "Distance 1-2 (km)", "Attenuation 1-2 (dB/km)",
-                "Loss 3-4 (dB)", "Distance 3-4 (km)", "Attenuation 3-4 (dB/km)" };
+            dgvInfo.Rows.Add(L(243, "Link Loss"), chainLoss.ToString(dbFormat) + " dB");
+            dgvInfo.Rows.Add(L(290, "ORL"), spalORL.ToString(dbFormat) + " dB");
+            dgvInfo.Rows.Add(L(297, "Cursor Position"), cursorXY);
+            string loss = L(247, "Loss"), distance = L(248, "Distance"), attenuation = L(249, "Atten. Coef.");
+            string[] names = { L(331, "Splice Loss (dB)"), L(349, "ORL") + " (dB)", loss + " 1-2 (dB)", distance + " 1-2 (km)", attenuation + " 1-2 (dB/km)",
+                loss + " 3-4 (dB)", distance + " 3-4 (km)", attenuation + " 3-4 (dB/km)" };
             for (int i = 0; i < names.Length && i < markInfo.Length; i++)
             {
                 dgvInfo.Rows.Add(names[i], markInfo[i]);
