@@ -84,5 +84,30 @@ namespace F210.Tests
                 Assert.StartsWith("0.0100 km", wave.GetProperties().CursorDis);
             }
         }
+
+        static void Raise(string field, object value)
+        {
+            ((Delegate)typeof(FormMain).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).DynamicInvoke(value);
+        }
+
+        // Closing a trace (FormMain raises OnSorListRemove) must drop that file's row of the trace
+        // list, not the row of the trace shown.
+        [Fact]
+        public void ClosingATraceRemovesItsOwnRowFromTheTraceList()
+        {
+            using (frmWavePaint wave = InProgramFolder(() => new frmWavePaint()))
+            {
+                Raise("am", "a.sor");
+                Raise("am", "b.sor");
+                Raise("an", 2);
+                Raise("ao", "a.sor");
+
+                var grid = (System.Windows.Forms.DataGridView)typeof(frmWavePaint)
+                    .GetField("dgvIp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wave);
+                Assert.Equal(1, grid.Rows.Count);
+                Assert.Equal("b.sor", grid.Rows[0].Cells[0].Value);
+                Assert.Equal("b.sor", wave.sorName);
+            }
+        }
     }
 }
