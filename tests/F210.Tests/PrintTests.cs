@@ -67,26 +67,37 @@ namespace F210.Tests
             return dark;
         }
 
-        [Fact]
-        public void CurrentTraceLayoutPrintsItsInformationThenItsEventTable()
+        // The main window with the sample trace opened and shown, printing the current trace.
+        static PrintDocument OpenSample(FormMain form, string file)
         {
             Call(typeof(FormMain).Assembly.GetType("F210_.Program"), "LoadConfig");
             SetConfig_Print print = SetConfig.Instance.PrintConfig;
             print.bPrintMultiTraces = false;
             print.bPrintAll = false;
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".sor");
             File.WriteAllBytes(file, SorSample.Build());
+            form.Show();
+            Call(form, "SaveSorDictionary", file);
+            ((Action<int>)typeof(FormMain).GetField("an", Any).GetValue(null))(1);
+            return (PrintDocument)typeof(FormMain).GetField("printDocument", Any).GetValue(form);
+        }
+
+        static FormMain NewForm()
+        {
             // The trace-list delegates are static: panes made by other tests are still on them.
             foreach (string name in new[] { "am", "an", "ao" })
             {
                 typeof(FormMain).GetField(name, Any).SetValue(null, null);
             }
-            using (FormMain form = new FormMain())
+            return new FormMain();
+        }
+
+        [Fact]
+        public void CurrentTraceLayoutPrintsItsInformationThenItsEventTable()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".sor");
+            using (FormMain form = NewForm())
             {
-                form.Show();
-                Call(form, "SaveSorDictionary", file);
-                ((Action<int>)typeof(FormMain).GetField("an", Any).GetValue(null))(1);
-                var doc = (PrintDocument)typeof(FormMain).GetField("printDocument", Any).GetValue(form);
+                PrintDocument doc = OpenSample(form, file);
 
                 List<Bitmap> pages = Print(doc);
 
@@ -102,6 +113,31 @@ namespace F210.Tests
                 Assert.Equal(6, GridLines(pages[1]));
                 // Printing again starts over from the first page.
                 Assert.Equal(2, Print(doc).Count);
+            }
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void MultiTraceFilePrintsOnePagePerTraceThroughItsPdf()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".sor");
+            using (FormMain form = NewForm())
+            {
+                PrintDocument doc = OpenSample(form, file);
+                var traces = (System.Collections.IDictionary)typeof(FormMain).GetField("sorList", Any).GetValue(form);
+                SOR_STRUCT shown = (SOR_STRUCT)traces[file];
+                shown.isBeltarixFile = true;
+                shown.beltarixFileName.Add("second.sor");
+                shown.sorBeltarix.Add(shown.sor);
+                // xunit runs shadow copies; Mono looks for the PDF renderer's pdfium.so beside them.
+                string docnet = Path.GetDirectoryName(Assembly.Load("Docnet.Core").Location);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pdfium.so"), Path.Combine(docnet, "pdfium.so"), true);
+
+                List<Bitmap> pages = Print(doc);
+
+                // Each trace's PDF page, rendered and drawn whole: its picture's black plot area.
+                Assert.Equal(2, pages.Count);
+                Assert.All(pages, page => Assert.True(DarkPixels(page, new Rectangle(100, 100, 627, 400)) > 20000));
             }
             File.Delete(file);
         }

@@ -706,7 +706,13 @@ namespace F210_
                     {
                         while (curBeltarixIndex < innpPdfPage)
                         {
-                            g.DrawImage(Image.FromFile(proPath + "LastBeltarixPdf" + (curBeltarixIndex + 1).ToString() + ".Png"), 0, 14);
+                            // Drawn at the page's size in hundredths of an inch (ConvertPDF2Image
+                            // renders 200 pixels an inch, which the saved file does not keep under
+                            // Mono), and released so the next job can write the file again.
+                            using (Image pageImage = Image.FromFile(proPath + "LastBeltarixPdf" + (curBeltarixIndex + 1).ToString() + ".Png"))
+                            {
+                                g.DrawImage(pageImage, 0, 14, pageImage.Width / 2f, pageImage.Height / 2f);
+                            }
                             curBeltarixIndex++;
                             if (curBeltarixIndex < innpPdfPage)
                             {

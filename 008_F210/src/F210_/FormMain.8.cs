@@ -224,11 +224,83 @@ namespace F210_
         #endregion
 
         /// <summary>
-        /// 生成混纤文件的PDF报告
+        /// 生成混纤文件的PDF报告: one A4 page per trace of the shown multi-trace file, with its
+        /// name, wavelength, picture and event table. False when the file cannot be written.
         /// </summary>
         private bool CreateBeltarixPdf(string pdfPath, bool bPrint)
         {
-            return false;
+            SOR_STRUCT cur = sorList[frmWave.sorName];
+            string fontPath = PdfOperate.FindSystemFont();
+            iTextSharp.text.pdf.BaseFont baseFont = fontPath == null
+                ? iTextSharp.text.pdf.BaseFont.CreateFont(iTextSharp.text.pdf.BaseFont.HELVETICA, iTextSharp.text.pdf.BaseFont.WINANSI, false)
+                : iTextSharp.text.pdf.BaseFont.CreateFont(fontPath, iTextSharp.text.pdf.BaseFont.IDENTITY_H, true);
+            iTextSharp.text.Font titleFont = new iTextSharp.text.Font(baseFont, 12, iTextSharp.text.Font.BOLD);
+            iTextSharp.text.Font font = new iTextSharp.text.Font(baseFont, 8);
+            try
+            {
+                using (System.IO.FileStream stream = new System.IO.FileStream(pdfPath, System.IO.FileMode.Create))
+                {
+                    iTextSharp.text.Document document = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4, 36, 36, 36, 36);
+                    iTextSharp.text.pdf.PdfWriter.GetInstance(document, stream);
+                    document.Open();
+                    for (int i = 0; i < cur.sorBeltarix.Count; i++)
+                    {
+                        if (i > 0)
+                        {
+                            document.NewPage();
+                        }
+                        SOR_STRUCT trace = new SOR_STRUCT(cur.sorBeltarix[i], cur.beltarixFileName[i], cur.strFullPath);
+                        document.Add(new iTextSharp.text.Paragraph(GetLanguageCell(224, curLanguage, languageDt) + trace.sorFileName.Replace("\0", ""), titleFont));
+                        document.Add(new iTextSharp.text.Paragraph(GetLanguageCell(235, curLanguage, languageDt) + (trace.sor.FixedParams.sActualWavelength / VERTRES) + "nm", font));
+                        document.Add(PdfImage(getImage(trace, 640, 300), document.PageSize.Width - 72));
+                        frmEvents.LoadEventListPrint(trace.sor);
+                        System.Data.DataTable table = frmEvents.GetEventListDataPrint();
+                        iTextSharp.text.pdf.PdfPTable pdfTable = new iTextSharp.text.pdf.PdfPTable(table.Columns.Count);
+                        pdfTable.WidthPercentage = 100;
+                        pdfTable.SpacingBefore = 12;
+                        foreach (System.Data.DataColumn column in table.Columns)
+                        {
+                            pdfTable.AddCell(new iTextSharp.text.Phrase(column.ColumnName, font));
+                        }
+                        foreach (System.Data.DataRow row in table.Rows)
+                        {
+                            foreach (object cell in row.ItemArray)
+                            {
+                                // As on the printed page, a ".png" cell is the event type's picture.
+                                string s = cell.ToString();
+                                if (s.IndexOf(".png") > -1)
+                                {
+                                    pdfTable.AddCell(PdfImage(GetImage(strPrintPath + s), 50));
+                                }
+                                else
+                                {
+                                    pdfTable.AddCell(new iTextSharp.text.Phrase(s, font));
+                                }
+                            }
+                        }
+                        document.Add(pdfTable);
+                    }
+                    document.Close();
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                BeltarixLogUtils.WriteLogs("CreateBeltarixPdf fail,cause by" + ex.Message);
+                return false;
+            }
+        }
+
+        private static iTextSharp.text.Image PdfImage(System.Drawing.Image image, float width)
+        {
+            using (image)
+            using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
+            {
+                image.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                iTextSharp.text.Image pdfImage = iTextSharp.text.Image.GetInstance(ms.ToArray());
+                pdfImage.ScaleToFit(width, width * image.Height / image.Width);
+                return pdfImage;
+            }
         }
     }
 }
