@@ -7,11 +7,6 @@ using System.Windows.Forms;
 using F210_;
 using Xunit;
 
-// Mono's WinForms driver (X11, fontconfig) crashes the test host now and then when test classes
-// start windows on several threads at once; and the main window shares static delegates
-// (am/an/ao) and FormMain.proPath with every pane and test. The tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace F210.Tests
 {
     public class AnalysisTests : IDisposable

@@ -129,10 +129,6 @@ namespace F210.Tests
                 shown.isBeltarixFile = true;
                 shown.beltarixFileName.Add("second.sor");
                 shown.sorBeltarix.Add(shown.sor);
-                // xunit runs shadow copies; Mono looks for the PDF renderer's pdfium.so beside them.
-                string docnet = Path.GetDirectoryName(Assembly.Load("Docnet.Core").Location);
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pdfium.so"), Path.Combine(docnet, "pdfium.so"), true);
-
                 List<Bitmap> pages = Print(doc);
 
                 // Each trace's PDF page, rendered and drawn whole: its picture's black plot area.
