@@ -35,6 +35,8 @@ namespace OBTEditor
             {
                 m_FileName = value;
                 NotifyPropertyChanged("FileName");
+                // The Edit button of the VIP setup (VipEditControl) follows EditEnabled.
+                NotifyPropertyChanged("EditEnabled");
             }
         }
 

@@ -78,6 +78,22 @@ namespace OBTGUI.Tests
         }
 
         [Fact]
+        public void VipRecallOffersEditOnceNewAttachesTheSetup()
+        {
+            var obt = new OBT();
+            var app = (ApplicationCommand)Drop(obt, obt.CommandTree, "VIP");
+            var recall = (RecallCommand)Drop(obt, app, "LoadSetup");
+            bool editChanged = false;
+            recall.PropertyChanged += (s, e) => editChanged |= e.PropertyName == "EditEnabled";
+            Assert.False(recall.EditEnabled);
+
+            // VipEditControl.newButton_Click names the new setup; its Edit button is bound to EditEnabled.
+            recall.FileName = "VIP_SETUP.CFG";
+            Assert.True(editChanged);
+            Assert.True(recall.EditEnabled);
+        }
+
+        [Fact]
         public void GlobalVariableAddedOnItsPageReachesActionStepsAndTheFile()
         {
             var obt = new OBT();
