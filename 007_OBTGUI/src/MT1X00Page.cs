@@ -267,6 +267,8 @@ namespace OBT_GUI
             if (e.Key == Key.Delete || e.Key == Key.Back)
             {
                 RemoveCommand(sender, e);
+                // Handled, so Backspace does not go on to the frame's Back (the previous mode's page).
+                e.Handled = true;
             }
         }
 
