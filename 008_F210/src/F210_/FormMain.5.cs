@@ -239,7 +239,8 @@ namespace F210_
                 sorList[frmWave.sorName].sorByteDatas = PublicFunction.SorFileToBytes(sorList[frmWave.sorName].sor);
                 // Overwrites the trace file at strFullPath as soon as the dialog returns OK.
                 System.IO.File.WriteAllBytes(sorList[frmWave.sorName].strFullPath, sorList[frmWave.sorName].sorByteDatas);
-                frmPropertie.LoadMetricalInfo(sorList[frmWave.sorName].sor);
+                // The panes (the event table's copy too) take the edited trace.
+                ReLoad(sorList[frmWave.sorName]);
             }
         }
 
