@@ -41,6 +41,8 @@ namespace OTDREditor
         {
             Init();
             Refresh();
+            // Announces the cleared file and flag (MainWindow's title), which Refresh's empty name does not.
+            UnsavedChanges = false;
         }
 
         /// <summary>
