@@ -85,6 +85,22 @@ namespace SetupEditors.Tests
         }
 
         [Fact]
+        public void NamingTheAcmFileLeavesTheSetupSavedAndNewClearsIt()
+        {
+            // MT9083Page: Save As exports (flag cleared), then names the file; New empties both.
+            OTDR otdr = new OTDR();
+            otdr.Wavelength = 1550;
+            otdr.UnsavedChanges = false;
+            otdr.FileName = "trace.acm";
+            Assert.False(otdr.UnsavedChanges);
+            otdr.Wavelength = 1310;
+            Assert.True(otdr.UnsavedChanges);
+            otdr.New();
+            Assert.Equal("", otdr.FileName);
+            Assert.False(otdr.UnsavedChanges);
+        }
+
+        [Fact]
         public void OtdrSetupFileIsOnlyForTheMT1000()
         {
             OTDR otdr = new OTDR();

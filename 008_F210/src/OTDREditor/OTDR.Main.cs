@@ -317,7 +317,15 @@ namespace OTDREditor
         public String FileName
         {
             get { return m_FileName; }
-            set { m_FileName = value; SetPropertyChanged("FileName"); }
+            set
+            {
+                m_FileName = value;
+                // Naming the file (Open, Save As) is no change to the setup: the flag stays as it is.
+                if (null != PropertyChanged)
+                {
+                    PropertyChanged(this, new PropertyChangedEventArgs("FileName"));
+                }
+            }
         }
 
         public Instrument Instrument
