@@ -152,6 +152,13 @@ namespace OBT_GUI
         {
         }
 
+        // The frame shows the current mode's page only: its journal (Backspace, Alt+Left) must not
+        // bring back the other mode's page.
+        private void mainWindowPage_Navigating(object sender, NavigatingCancelEventArgs e)
+        {
+            e.Cancel = e.NavigationMode == NavigationMode.Back || e.NavigationMode == NavigationMode.Forward;
+        }
+
         // Called when OBTEditor notification is raised (when item is selected)
         public void editor_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
