@@ -34,12 +34,7 @@ namespace F210_
             this.StartPosition = FormStartPosition.CenterParent;
             this.ClientSize = new System.Drawing.Size(420, 360);
 
-            dgvPass.Dock = DockStyle.Fill;
-            dgvPass.AllowUserToAddRows = false;
-            dgvPass.RowHeadersVisible = false;
-            dgvPass.Columns.Add("item", "");
-            dgvPass.Columns[0].ReadOnly = true;
-            dgvPass.Columns[0].Width = 180;
+            InitPassGrid(dgvPass);
             foreach (int index in waveIndexList)
             {
                 dgvPass.Columns.Add("w" + index, (index >= 0 && index < waveLengthNames.Length ? waveLengthNames[index] : index.ToString()) + " nm");
@@ -58,6 +53,29 @@ namespace F210_
                 dgvPass.Rows.Add(row);
             }
 
+            AddPassButtons(this, dgvPass, btnOK_Click);
+        }
+
+        /// <summary>
+        /// The threshold grid: item names in a read-only first column, one column of values after it per
+        /// wavelength (frmSolaChainPass uses one).
+        /// </summary>
+        internal static void InitPassGrid(DataGridView dgvPass)
+        {
+            dgvPass.Dock = DockStyle.Fill;
+            dgvPass.AllowUserToAddRows = false;
+            dgvPass.RowHeadersVisible = false;
+            dgvPass.Columns.Add("item", "");
+            dgvPass.Columns[0].ReadOnly = true;
+            dgvPass.Columns[0].Width = 180;
+        }
+
+        /// <summary>
+        /// Puts the grid above an OK / Cancel strip; OK runs onOK, which closes the window when the values
+        /// are valid.
+        /// </summary>
+        internal static void AddPassButtons(Form form, DataGridView dgvPass, EventHandler onOK)
+        {
             FlowLayoutPanel buttons = new FlowLayoutPanel();
             buttons.Dock = DockStyle.Bottom;
             buttons.FlowDirection = FlowDirection.RightToLeft;
@@ -67,14 +85,14 @@ namespace F210_
             btnCancel.DialogResult = DialogResult.Cancel;
             Button btnOK = new Button();
             btnOK.Text = "OK";
-            btnOK.Click += btnOK_Click;
+            btnOK.Click += onOK;
             buttons.Controls.Add(btnCancel);
             buttons.Controls.Add(btnOK);
 
-            this.Controls.Add(dgvPass);
-            this.Controls.Add(buttons);
-            this.AcceptButton = btnOK;
-            this.CancelButton = btnCancel;
+            form.Controls.Add(dgvPass);
+            form.Controls.Add(buttons);
+            form.AcceptButton = btnOK;
+            form.CancelButton = btnCancel;
         }
 
         private static double[][] Arrays(ELEMENT_PASS_SETTING s)

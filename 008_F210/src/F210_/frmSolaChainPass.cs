@@ -28,12 +28,7 @@ namespace F210_
             this.StartPosition = FormStartPosition.CenterParent;
             this.ClientSize = new System.Drawing.Size(360, 420);
 
-            dgvPass.Dock = DockStyle.Fill;
-            dgvPass.AllowUserToAddRows = false;
-            dgvPass.RowHeadersVisible = false;
-            dgvPass.Columns.Add("item", "");
-            dgvPass.Columns[0].ReadOnly = true;
-            dgvPass.Columns[0].Width = 180;
+            frmElementPass.InitPassGrid(dgvPass);
             dgvPass.Columns.Add("value", "");
 
             userSettings = UserSettingsFile.Load(settingPath);
@@ -42,23 +37,7 @@ namespace F210_
                 dgvPass.Rows.Add(r < rowNames.Length ? rowNames[r] : fields[r].Name, Convert.ToString(fields[r].GetValue(userSettings.linkSetting), CultureInfo.InvariantCulture));
             }
 
-            FlowLayoutPanel buttons = new FlowLayoutPanel();
-            buttons.Dock = DockStyle.Bottom;
-            buttons.FlowDirection = FlowDirection.RightToLeft;
-            buttons.Height = 36;
-            Button btnCancel = new Button();
-            btnCancel.Text = "Cancel";
-            btnCancel.DialogResult = DialogResult.Cancel;
-            Button btnOK = new Button();
-            btnOK.Text = "OK";
-            btnOK.Click += btnOK_Click;
-            buttons.Controls.Add(btnCancel);
-            buttons.Controls.Add(btnOK);
-
-            this.Controls.Add(dgvPass);
-            this.Controls.Add(buttons);
-            this.AcceptButton = btnOK;
-            this.CancelButton = btnCancel;
+            frmElementPass.AddPassButtons(this, dgvPass, btnOK_Click);
         }
 
         private void btnOK_Click(object sender, EventArgs e)
