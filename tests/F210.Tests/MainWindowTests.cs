@@ -2,7 +2,9 @@ using System;
 using System.Data;
 using System.IO;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using F210_;
 using Xunit;
 
@@ -108,6 +110,101 @@ namespace F210.Tests
                 Assert.Equal("b.sor", grid.Rows[0].Cells[0].Value);
                 Assert.Equal("b.sor", wave.sorName);
             }
+        }
+
+        // Answers the dialog that a FormMain handler shows modally: filled in as a user would, then
+        // OK (or Cancel) pressed.
+        static void Answer(string dialogName, Action<Form> fill, bool ok = true)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms[dialogName];
+                if (dialog == null) return;
+                timer.Dispose();
+                fill(dialog);
+                ((Button)(ok ? dialog.AcceptButton : dialog.CancelButton)).PerformClick();
+            };
+            timer.Start();
+        }
+
+        // Runs a job that rewrites the shipped SetConfig.xml, then puts the file back.
+        static void KeepingSetConfig(Action job)
+        {
+            string file = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + Path.DirectorySeparatorChar + "SetConfig.xml";
+            byte[] shipped = File.ReadAllBytes(file);
+            try
+            {
+                InProgramFolder(() => { job(); return 0; });
+            }
+            finally
+            {
+                File.WriteAllBytes(file, shipped);
+                LoadShippedConfig();
+            }
+        }
+
+        [Fact]
+        public void PrintOptionsChosenInTheDialogAreWrittenInOrderAndReadBack()
+        {
+            LoadShippedConfig();
+            KeepingSetConfig(() =>
+            {
+                using (FormMain form = new FormMain())
+                {
+                    MethodInfo handler = typeof(FormMain).GetMethod("D打印选项ToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Answer("frmPrintOptions", d => d.Controls.OfType<CheckBox>().First().Checked = true, false);
+                    handler.Invoke(form, new object[] { null, EventArgs.Empty });
+                    Assert.False(SetConfig.Instance.PrintConfig.bPrintMultiTraces);
+
+                    // Several traces, as many as fit on a page: the first and ninth flags.
+                    Answer("frmPrintOptions", d =>
+                    {
+                        CheckBox[] boxes = d.Controls.OfType<CheckBox>().ToArray();
+                        boxes[0].Checked = boxes[8].Checked = true;
+                        boxes[2].Checked = false;
+                    });
+                    handler.Invoke(form, new object[] { null, EventArgs.Empty });
+                }
+                SetConfig.Instance.PrintConfig.bPrintMultiTraces = SetConfig.Instance.PrintConfig.bPrintWaveNum = false;
+                InProgramFolder(() => typeof(FormMain).Assembly.GetType("F210_.Program")
+                    .GetMethod("LoadConfig", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
+                SetConfig_Print print = SetConfig.Instance.PrintConfig;
+                Assert.True(print.bPrintMultiTraces && print.bPrintWaveNum && print.bTrace && print.bEventList);
+                Assert.False(print.bMarkInfo || print.bPrintAll);
+            });
+        }
+
+        [Fact]
+        public void DistanceUnitChosenInTheScreenSettingsShowsInThePanesAndIsKept()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "F210Unit" + Guid.NewGuid().ToString("N") + ".sor");
+            File.WriteAllBytes(path, SorSample.Build());
+            LoadShippedConfig();
+            KeepingSetConfig(() =>
+            {
+                using (FormMain form = new FormMain())
+                {
+                    BindingFlags any = BindingFlags.NonPublic | BindingFlags.Instance;
+                    typeof(FormMain).GetMethod("FormMain_Load", any).Invoke(form, new object[] { form, EventArgs.Empty });
+                    typeof(FormMain).GetMethod("SaveSorDictionary", any).Invoke(form, new object[] { path });
+                    Raise("an", 1);
+
+                    Answer("frmWaveformScreenSettings", d => d.Controls.OfType<ComboBox>().Single().SelectedIndex = 1);
+                    typeof(FormMain).GetMethod("B波形屏幕设置ToolStripMenuItem_Click", any).Invoke(form, new object[] { null, EventArgs.Empty });
+
+                    frmWavePaint wave = (frmWavePaint)typeof(FormMain).GetField("frmWave", any).GetValue(form);
+                    Assert.Equal("m", ((Control)typeof(frmWavePaint).GetField("txtUnitBegin", any).GetValue(wave)).Text);
+                    FormEvents events = (FormEvents)typeof(FormMain).GetField("frmEvents", any).GetValue(form);
+                    DataTable table = (DataTable)((DataGridView)typeof(FormEvents).GetField("dgvEvents", any).GetValue(events)).DataSource;
+                    Assert.Equal("4.0027", table.Rows[1]["Distance (m)"]);
+                }
+                SetConfig.Instance.UnitConfig.DisUnit = EnumDisUint.KM;
+                InProgramFolder(() => typeof(FormMain).Assembly.GetType("F210_.Program")
+                    .GetMethod("LoadConfig", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
+                Assert.Equal(EnumDisUint.M, SetConfig.Instance.UnitConfig.DisUnit);
+            });
+            File.Delete(path);
         }
     }
 }

@@ -76,6 +76,7 @@ namespace F210_
             CloseButtonVisible = false;
             FormClosing += new FormClosingEventHandler(FormEvents_FormClosing);
             FormMain.SendLanguage += FormMain_SendLanguage;
+            FormMain.SendUnit += FormMain_SendUnit;
         }
 
         /// <summary>
@@ -91,6 +92,14 @@ namespace F210_
             }
         }
 
+        /// <summary>
+        /// 波形屏幕设置改了单位或小数位数后重新生成事件表
+        /// </summary>
+        private void FormMain_SendUnit()
+        {
+            FormMain_SendLanguage(language, languageDt);
+        }
+
         private string L(int row, string english)
         {
             return FormProperties.LanguageText(languageDt, language, row, english);
@@ -101,6 +110,7 @@ namespace F210_
             if (disposing)
             {
                 FormMain.SendLanguage -= FormMain_SendLanguage;
+                FormMain.SendUnit -= FormMain_SendUnit;
             }
             base.Dispose(disposing);
         }

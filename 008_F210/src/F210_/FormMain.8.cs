@@ -140,7 +140,44 @@ namespace F210_
                 SetSplitDis();
             }
         }
+
+        /// <summary>
+        /// 平铺窗口：事件表和全波形按启动时的布局重新显示
+        /// </summary>
+        private void P平铺窗口ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            S事件表ToolStripMenuItem.Checked = Q全波形显示ToolStripMenuItem.Checked = true;
+            splitContainer1.Panel2Collapsed = splitContainer2.Panel2Collapsed = false;
+            SetSplitDis();
+        }
+
+        private void G工具栏ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            G工具栏ToolStripMenuItem.Checked = !G工具栏ToolStripMenuItem.Checked;
+            toolStripToolBar.Visible = G工具栏ToolStripMenuItem.Checked;
+        }
+
+        /// <summary>
+        /// 波形屏幕设置（菜单和工具栏按钮）：确定后各窗格按新的单位重画
+        /// </summary>
+        private void B波形屏幕设置ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (new frmWaveformScreenSettings(languageDt, curLanguage).ShowDialog() == DialogResult.OK && sendUnit != null)
+            {
+                sendUnit();
+            }
+        }
         #endregion
+
+        private void D打印选项ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new frmPrintOptions(languageDt, curLanguage).ShowDialog();
+        }
+
+        private void G关于ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show(Application.ProductName + " " + Application.ProductVersion, G关于ToolStripMenuItem.Text);
+        }
 
         /// <summary>
         /// 事件表修改了迹线（插入注释、删除事件）后重新生成文件数据并刷新

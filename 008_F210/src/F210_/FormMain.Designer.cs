@@ -350,6 +350,7 @@ namespace F210_
             this.D打印选项ToolStripMenuItem.ForeColor = System.Drawing.Color.White;
             this.D打印选项ToolStripMenuItem.Name = "D打印选项ToolStripMenuItem";
             this.D打印选项ToolStripMenuItem.Text = "Print options";
+            this.D打印选项ToolStripMenuItem.Click += new System.EventHandler(this.D打印选项ToolStripMenuItem_Click);
             // 
             // toolStripMenuItem1
             // 
@@ -412,12 +413,15 @@ namespace F210_
             this.P平铺窗口ToolStripMenuItem.ForeColor = System.Drawing.Color.White;
             this.P平铺窗口ToolStripMenuItem.Name = "P平铺窗口ToolStripMenuItem";
             this.P平铺窗口ToolStripMenuItem.Text = "Tile windows";
+            this.P平铺窗口ToolStripMenuItem.Click += new System.EventHandler(this.P平铺窗口ToolStripMenuItem_Click);
             // 
             // G工具栏ToolStripMenuItem
             // 
             this.G工具栏ToolStripMenuItem.ForeColor = System.Drawing.Color.White;
             this.G工具栏ToolStripMenuItem.Name = "G工具栏ToolStripMenuItem";
             this.G工具栏ToolStripMenuItem.Text = "Toolbar";
+            this.G工具栏ToolStripMenuItem.Checked = true;
+            this.G工具栏ToolStripMenuItem.Click += new System.EventHandler(this.G工具栏ToolStripMenuItem_Click);
             // 
             // Z状态栏ToolStripMenuItem
             // 
@@ -446,6 +450,7 @@ namespace F210_
             this.B波形屏幕设置ToolStripMenuItem.ForeColor = System.Drawing.Color.White;
             this.B波形屏幕设置ToolStripMenuItem.Name = "B波形屏幕设置ToolStripMenuItem";
             this.B波形屏幕设置ToolStripMenuItem.Text = "Waveform screen settings";
+            this.B波形屏幕设置ToolStripMenuItem.Click += new System.EventHandler(this.B波形屏幕设置ToolStripMenuItem_Click);
             // 
             // toolStripMenuItem3
             // 
@@ -486,6 +491,7 @@ namespace F210_
             this.G关于ToolStripMenuItem.ForeColor = System.Drawing.Color.White;
             this.G关于ToolStripMenuItem.Name = "G关于ToolStripMenuItem";
             this.G关于ToolStripMenuItem.Text = "About";
+            this.G关于ToolStripMenuItem.Click += new System.EventHandler(this.G关于ToolStripMenuItem_Click);
             // 
             // testToolStripMenuItem
             // 
@@ -665,6 +671,7 @@ namespace F210_
             this.toolStripbtnSetWaveformScreen.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.toolStripbtnSetWaveformScreen.Image = global::F210_.Properties.Resources._10;
             this.toolStripbtnSetWaveformScreen.ToolTipText = "Waveform screen settings";
+            this.toolStripbtnSetWaveformScreen.Click += new System.EventHandler(this.B波形屏幕设置ToolStripMenuItem_Click);
             this.toolStripbtnSetWaveformScreen.MouseEnter += new System.EventHandler(this.toolStripbtnSetWaveformScreen_MouseEnter);
             this.toolStripbtnSetWaveformScreen.MouseLeave += new System.EventHandler(this.toolStripbtnSetWaveformScreen_MouseLeave);
             // 

@@ -70,6 +70,7 @@ namespace F210_
             Name = "FormProperties";
             CloseButtonVisible = false;
             FormMain.SendLanguage += FormMain_SendLanguage;
+            FormMain.SendUnit += FormMain_SendUnit;
             ShowRows();
         }
 
@@ -104,11 +105,20 @@ namespace F210_
             }
         }
 
+        /// <summary>
+        /// 波形屏幕设置改了单位或小数位数后重新显示
+        /// </summary>
+        private void FormMain_SendUnit()
+        {
+            FormMain_SendLanguage(language, languageDt);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)
             {
                 FormMain.SendLanguage -= FormMain_SendLanguage;
+                FormMain.SendUnit -= FormMain_SendUnit;
             }
             base.Dispose(disposing);
         }

@@ -145,5 +145,33 @@ namespace F210_
             rootNode = configDoc.SelectSingleNode("Configs/SectionEvent");
             XmlElement sectionEventNode = (XmlElement)rootNode;
         }
+
+        /// <summary>
+        /// 把波形、单位和打印选项写回 SetConfig.xml（波形屏幕设置、打印选项窗口的确定），LoadConfig 下次读到的就是它们
+        /// </summary>
+        static internal void SaveConfig()
+        {
+            XmlDocument configDoc = new XmlDocument();
+            configDoc.Load(FormMain.proPath + "SetConfig.xml");
+            SetConfig cfg = SetConfig.Instance;
+            XmlElement waveNode = (XmlElement)configDoc.SelectSingleNode("Configs/Wave");
+            waveNode.SetAttribute("CursorCross", cfg.WaveConfig.CursorCross ? "true" : "false");
+            waveNode.SetAttribute("GridVisible", cfg.WaveConfig.GridVisible ? "true" : "false");
+            waveNode.SetAttribute("DoubleCursor", cfg.WaveConfig.DoubleCursor ? "true" : "false");
+            XmlElement unitNode = (XmlElement)configDoc.SelectSingleNode("Configs/Unit");
+            unitNode.SetAttribute("DBDecimalNum", cfg.UnitConfig.DBDecimalNum.ToString());
+            unitNode.SetAttribute("DisDecimalNum", cfg.UnitConfig.DisDecimalNum.ToString());
+            unitNode.SetAttribute("DisUnit", ((int)cfg.UnitConfig.DisUnit).ToString());
+            // The ten PrintOption children in the order LoadConfig reads them.
+            SetConfig_Print print = cfg.PrintConfig;
+            bool[] flags = { print.bPrintMultiTraces, print.bTrace, print.bMarkInfo, print.bEventList, print.bPrintTraceInfo,
+                print.bPrintMeasCnd, print.bPrintFCInfo, print.bPrintColor, print.bPrintWaveNum, print.bPrintAll };
+            XmlNodeList printNodes = configDoc.SelectSingleNode("Configs/PrintOption").ChildNodes;
+            for (int i = 0; i < flags.Length; i++)
+            {
+                printNodes[i].InnerText = flags[i] ? "true" : "false";
+            }
+            configDoc.Save(FormMain.proPath + "SetConfig.xml");
+        }
     }
 }

@@ -885,10 +885,26 @@ namespace F210_
         #endregion
         #endregion
 
+        /// <summary>
+        /// 波形屏幕设置确定后：光标文字、显示区起止距离和标记信息按新的单位重写，波形按新的网格和光标设置重画
+        /// </summary>
+        private void FormMain_SendUnit()
+        {
+            if (sorStruct != null)
+            {
+                SetCursor(lineInfo.iCoordinateIndex);
+                SetLabelValue();
+                CalculateMarkInfo();
+            }
+            picWave.Invalidate();
+            pictureBox8.Invalidate();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)
             {
+                FormMain.SendUnit -= FormMain_SendUnit;
                 FormMain.OnSorListChange -= FormMain_OnSorListChange;
                 FormMain.OnChangeDgvSelectedIndex -= FormMain_OnChangeDgvSelectedIndex;
                 FormMain.OnSorListRemove -= FormMain_OnSorListRemove;

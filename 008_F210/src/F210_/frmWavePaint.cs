@@ -32,6 +32,7 @@ namespace F210_
             FormMain.OnSorListChange += FormMain_OnSorListChange;
             FormMain.OnChangeDgvSelectedIndex += FormMain_OnChangeDgvSelectedIndex;
             FormMain.OnSorListRemove += FormMain_OnSorListRemove;
+            FormMain.SendUnit += FormMain_SendUnit;
         }
 
         #region 全局变量
