@@ -176,7 +176,7 @@ namespace F210_
 
         private void G关于ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            MessageBox.Show(Application.ProductName + " " + Application.ProductVersion, G关于ToolStripMenuItem.Text);
+            MessageBox.Show(Application.ProductName + " " + GetType().Assembly.GetName().Version, G关于ToolStripMenuItem.Text);
         }
 
         /// <summary>
