@@ -121,6 +121,10 @@ namespace OBTEditor
             m_Details.toXML(doc, n);
             node.AppendChild(n);
 
+            n = doc.CreateElement("Value");
+            n.InnerText = m_Details.Value;
+            node.AppendChild(n);
+
             n = doc.CreateElement("Return");
             m_ReturnValues.toXML(doc, n);
             node.AppendChild(n);
@@ -133,6 +137,8 @@ namespace OBTEditor
             Title = node.SelectSingleNode("Title").InnerText;
             Prompt = node.SelectSingleNode("Prompt").InnerText;
             m_Details.fromXML(doc, node.SelectSingleNode("Details"));
+            // After the details, whose limits and entries decide what value is accepted.
+            if (node.SelectSingleNode("Value") != null) m_Details.Value = node.SelectSingleNode("Value").InnerText;
             m_ReturnValues.fromXML(doc, node.SelectSingleNode("Return"));
         }
     }

@@ -68,6 +68,28 @@ namespace OBTEditor.Tests
         }
 
         [Fact]
+        public void GlobalVariableValuesComeBackFromTheFile()
+        {
+            var obt = new OBT();
+            var vars = obt.GlobalVariables.Variables;
+            foreach (string type in new[] { "STRING", "VALUE", "IPV4", "LIST_STR" }) vars.Add(new Variable(obt) { Name = "v" + vars.Count, Type = type });
+            vars[0].Details.Value = "Ann";
+            ((VariableDetailsValue)vars[1].Details).Decimals = 1;
+            vars[1].Details.Value = "12.5";
+            vars[2].Details.Value = "10.1.2.3";
+            var list = (VariableDetailsList)vars[3].Details;
+            list.Values.Add("North"); // addItem's MessageBox does not load under Mono
+            list.Values.Add("South");
+            list.setDefValue(1);
+
+            string path = Path.GetTempFileName();
+            Assert.Equal(0, obt.SaveOBCFG(path, false));
+            var loaded = new OBT();
+            Assert.Equal(0, loaded.LoadOBCFG(path));
+            Assert.Equal(new[] { "Ann", "12.5", "10.1.2.3", "South" }, loaded.GlobalVariables.Variables.Select(v => v.Details.Value));
+        }
+
+        [Fact]
         public void ValidateReportsPortAndStartStopFaults()
         {
             var obt = new OBT();
