@@ -109,6 +109,21 @@ namespace SetupEditors.Tests
         }
 
         [Fact]
+        public void EveryPulseOfferedToTheMT1000IsSavedAndOpened()
+        {
+            OTDR otdr = new OTDR { Instrument = Instrument.MT1000_023, TestMode = TestMode.Manual, Wavelength = 1310, Range = 500, Reso = Reso.Low };
+            foreach (uint pulse in otdr.Pulses)
+            {
+                otdr.PulseWidth = pulse;
+                MemoryStream saved = new MemoryStream();
+                Assert.True(otdr.saveCfgFile(saved));
+                OTDR opened = new OTDR();
+                Assert.True(opened.openCfgFile(Reopen(saved)));
+                Assert.Equal(pulse, opened.PulseWidth);
+            }
+        }
+
+        [Fact]
         public void InstrumentTablesDecideWhatIsOffered()
         {
             OTDR otdr = new OTDR();

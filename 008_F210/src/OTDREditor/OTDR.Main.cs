@@ -298,7 +298,8 @@ namespace OTDREditor
                     case Reso.High: pulses = m_RangeInfo.PulseH; break;
                 }
             }
-            m_Pulses = (pulses == null) ? new List<uint>() : new List<uint>(pulses);
+            // The MT1000's .cfg file has no 30 ns key (saveCfgFile, openCfgFile): it is not offered there.
+            m_Pulses = (pulses == null) ? new List<uint>() : pulses.Where(p => p != 30 || !IsInstrumentMT1000).ToList();
             if (m_Pulses.Count > 0 && !m_Pulses.Contains(m_Pulse))
             {
                 m_Pulse = m_Pulses.First();

@@ -28,7 +28,7 @@ namespace OTDREditor
 
         /// <summary>
         /// The MT1000_023 carries the 1310/1550/1650 set (1650 on its second port, see
-        /// saveCfgFile), which is the MT9083_055 table.
+        /// saveCfgFile), which is the MT9083_055 table (less 30 ns, see UpdatePulses).
         /// </summary>
         public static InstrumentInfo Create(Instrument model, Platform type)
         {
