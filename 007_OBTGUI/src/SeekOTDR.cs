@@ -13,6 +13,9 @@ namespace OBT_GUI
         public SeekOTDR()
             : base()
         {
+            // The MT9083 mode's document starts on an MT9083 model (the instrument page's first); New keeps it.
+            Instrument = Instrument.MT9083_053;
+            UnsavedChanges = false;
         }
 
         /// <summary>

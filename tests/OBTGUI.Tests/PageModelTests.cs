@@ -78,6 +78,20 @@ namespace OBTGUI.Tests
         }
 
         [Fact]
+        public void NewMT9083DocumentIsOnAnMT9083ModelAndItsAcmSaysSo()
+        {
+            // MainWindow's MT9083 document; MT9083Page.newButton_Click, then ExportACM's settings block.
+            var seek = new OBT_GUI.SeekOTDR();
+            seek.New();
+            Assert.StartsWith("MT9083_", seek.Instrument.ToString());
+            var acm = new ACMEditor.ACM();
+            acm.AddCommand(new ACMEditor.CommentCommand("SEEK", seek.saveACMSettings()));
+            var stream = new MemoryStream();
+            acm.ExportACM(stream);
+            Assert.Contains("INSTRUMENT=" + seek.Instrument, acm.ImportComments(new MemoryStream(stream.ToArray()), "SEEK"));
+        }
+
+        [Fact]
         public void VipRecallOffersEditOnceNewAttachesTheSetup()
         {
             var obt = new OBT();
