@@ -233,7 +233,7 @@ namespace OBTEditor
         /// Collects request variable names of children that come before cmd; if cmd is not a child,
         /// all children are scanned.
         /// </summary>
-        public List<string> getAvailableVariables(Command parent, Command cmd)
+        public static List<string> getAvailableVariables(Command parent, Command cmd)
         {
             List<string> variables = new List<string>();
 

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Xml;
 
 namespace OBTEditor
@@ -51,6 +53,21 @@ namespace OBTEditor
         public bool TimeStamp { get { return m_TimeStamp; } set { m_TimeStamp = value; NotifyPropertyChanged("TimeStamp"); } }
         public bool Report { get { return m_Report; } set { m_Report = value; NotifyPropertyChanged("Report"); } }
         public string Variable { get { return m_Variable; } set { m_Variable = value; NotifyPropertyChanged("Variable"); } }
+
+        /// <summary>
+        /// The names Variable may take (SavePage's selector), as an Action step offers them: globals,
+        /// then request variables of earlier applications and of earlier steps.
+        /// </summary>
+        public List<string> Variables
+        {
+            get
+            {
+                List<string> names = m_Editor.GlobalVariables.Variables.Select(v => v.Name).ToList();
+                names.AddRange(ActionCommand.getAvailableVariables(m_Editor.CommandTree, m_Parent));
+                names.AddRange(ActionCommand.getAvailableVariables(m_Parent, this));
+                return names;
+            }
+        }
 
         public override string validateCommand()
         {
