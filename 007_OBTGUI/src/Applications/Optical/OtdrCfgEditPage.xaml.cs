@@ -14,8 +14,10 @@ namespace OBT_GUI.Applications.Optical
             // updateLanguageStrings are null until the XAML has been loaded.
             InitializeComponent();
             // The editor object passed in becomes the binding source for everything declared in
-            // the XAML. The page only holds it and never inspects it.
+            // the XAML. The page asks it only whether it is MT9083 mode's (SeekOTDR), the one
+            // with a result file name (FileNameSOR); elsewhere that row is hidden.
             DataContext = editor;
+            if (!(editor is SeekOTDR)) fileNameRow.Visibility = System.Windows.Visibility.Collapsed;
 
             // Subscribing means every later language change rewrites all labels on this page. The
             // handler runs on whatever thread ResourceMngr raises the event from, and it touches
