@@ -176,6 +176,7 @@ namespace F210_
                 // of 300 px, Top 1 gives YBegin ≈ 747.5 and Top 301 gives 0.
                 lineInfo.YBegin = (lineInfo.YPointTotal - lineInfo.YPointShow) / (vPanel.Height - vScroll.Height - 1) * (vPanel.Height - vScroll.Height - 1 - vScroll.Top);
                 picWave.Invalidate();
+                pictureBox8.Invalidate();
             }
         }
 
@@ -215,6 +216,7 @@ namespace F210_
                 // For example, with total 8000, shown 1000, a free track of 700 px, and Left 350,
                 // XBegin is 3500.
                 lineInfo.XBegin = hScroll.Left * (lineInfo.XPointTotal - lineInfo.XPointShow) / (hPanel.Width - hScroll.Width - 1);
+                SetLabelValue();
                 picWave.Invalidate();
             }
         }
@@ -391,6 +393,7 @@ namespace F210_
             }
             lineInfo.YBegin = (lineInfo.YPointTotal - lineInfo.YPointShow) / (vPanel.Height - vScroll.Height - 1) * (vPanel.Height - vScroll.Height - 1 - vScroll.Top);
             picWave.Invalidate();
+            pictureBox8.Invalidate();
         }
 
         private void pictureBox3_Click(object sender, EventArgs e)
@@ -409,6 +412,7 @@ namespace F210_
             }
             lineInfo.YBegin = (lineInfo.YPointTotal - lineInfo.YPointShow) / (vPanel.Height - vScroll.Height - 1) * (vPanel.Height - vScroll.Height - 1 - vScroll.Top);
             picWave.Invalidate();
+            pictureBox8.Invalidate();
         }
 
         private void pictureBox5_Click(object sender, EventArgs e)
@@ -426,6 +430,7 @@ namespace F210_
                 hScroll.Left -= 3;
             }
             lineInfo.XBegin = hScroll.Left * (lineInfo.XPointTotal - lineInfo.XPointShow) / (hPanel.Width - hScroll.Width - 1);
+            SetLabelValue();
             picWave.Invalidate();
         }
 
@@ -444,6 +449,7 @@ namespace F210_
                 hScroll.Left += 3;
             }
             lineInfo.XBegin = hScroll.Left * (lineInfo.XPointTotal - lineInfo.XPointShow) / (hPanel.Width - hScroll.Width - 1);
+            SetLabelValue();
             picWave.Invalidate();
         }
 
