@@ -525,13 +525,12 @@ namespace F210_
 
                             // The scale panel is split into eighths. The seven inner gridlines get
                             // labels, top to bottom, from YBegin + 7/8 of the shown range down to
-                            // YBegin + 1/8. YBegin is truncated to an integer before the offsets
-                            // are added.
+                            // YBegin + 1/8.
                             double value = lineInfo.YPointShow / 8;
                             double[] labelNums = new double[7];
                             for (int i = 6; i >= 0; i--)
                             {
-                                labelNums[i] = (int)lineInfo.YBegin + value * (7 - i);
+                                labelNums[i] = lineInfo.YBegin + value * (7 - i);
                             }
                             SizeF sfy = g.MeasureString("10.00", f);
                             int width = pictureBox8.Width;
