@@ -155,6 +155,13 @@ namespace F210_
             btn4dian.Enabled = !bshow4;
             btn1.Enabled = btn2.Enabled = bshow2;
             btnY2.Enabled = btn3.Enabled = bshow4;
+            // No marker button stays selected from the previous trace.
+            bMark1Clicked = bMark2Clicked = bMark3Clicked = bMark4Clicked = false;
+            cMarkShowColor1 = cMarkShowColor2 = cMarkShowColor3 = cMarkShowColor4 = Color.FromArgb(255, 0, 0);
+            btn1.Image = Resources.Mark12;
+            btn2.Image = Resources.Mark22;
+            btnY2.Image = Resources.Mark32;
+            btn3.Image = Resources.Mark42;
             SetCursor(0);
             SetLabelValue();
             CalculateMarkInfo();
