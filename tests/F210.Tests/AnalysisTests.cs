@@ -152,6 +152,35 @@ namespace F210.Tests
         }
 
         [Fact]
+        public void ANewRefractiveIndexKeepsTheLinkLoss()
+        {
+            string path = MadeTrace(30, 600, 1200, 1800);
+            using (FormMain form = LoadedMainWindow())
+            {
+                SOR_STRUCT trace = Open(form, path);
+                Call(form, "AutoSearch");
+                FormEvents events = Field<FormEvents>(form, "frmEvents");
+                double before = events.totalChainLoss;
+                // The dialog is answered from the loop ShowDialog runs: index 1.6, OK.
+                EventHandler answer = null;
+                answer = (s, e) =>
+                {
+                    frmAnalysisConditions dialog = Application.OpenForms.OfType<frmAnalysisConditions>().FirstOrDefault();
+                    if (dialog == null) return;
+                    Application.Idle -= answer;
+                    Field<NumericUpDown>(dialog, "nudIor").Value = 1.6m;
+                    dialog.AcceptButton.PerformClick();
+                };
+                Application.Idle += answer;
+                Call(form, "toolStripbtnSetAnalysisConditions_Click", null, EventArgs.Empty);
+
+                Assert.Equal(160000, trace.sor.FixedParams.iGroupIndex);
+                Assert.InRange(events.totalChainLoss, before - 0.005, before + 0.005);
+            }
+            File.Delete(path);
+        }
+
+        [Fact]
         public void TwoWayAndDifferenceTracesComeFromTheirTwoInputs()
         {
             string first = MadeTrace(30, 600, 1200, 1800);
