@@ -152,6 +152,37 @@ namespace F210.Tests
         }
 
         [Fact]
+        public void AfterSaveAsTheTraceIsTheNewFiles()
+        {
+            string path = MadeTrace(30, 600, 1200, 1800);
+            string copy = Path.Combine(Path.GetTempPath(), "F210Copy" + Guid.NewGuid().ToString("N") + ".sor");
+            using (FormMain form = LoadedMainWindow())
+            {
+                Open(form, path);
+                // Mono's save dialog is answered from the loop ShowDialog runs: the new name, Save.
+                SaveFileDialog dialog = Field<SaveFileDialog>(form, "saveFileDialog");
+                EventHandler answer = null;
+                answer = (s, e) =>
+                {
+                    Application.Idle -= answer;
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = copy;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();
+                };
+                Application.Idle += answer;
+                Call(form, "L另存为ToolStripMenuItem_Click", null, EventArgs.Empty);
+                Call(form, "AutoSearch");
+                Call(form, "toolStripbtnSave_Click", null, EventArgs.Empty);
+
+                Assert.Equal(copy, Field<frmWavePaint>(form, "frmWave").sorName);
+                Assert.Equal(new[] { copy }, Field<System.Collections.Generic.Dictionary<string, SOR_STRUCT>>(form, "sorList").Keys);
+            }
+            Assert.Equal(1, PublicFunction.getSOR(File.ReadAllBytes(path)).KeyEvents.sKeyEventTotalNum);
+            Assert.Equal(4, PublicFunction.getSOR(File.ReadAllBytes(copy)).KeyEvents.sKeyEventTotalNum);
+            File.Delete(path);
+            File.Delete(copy);
+        }
+
+        [Fact]
         public void ANewRefractiveIndexKeepsTheLinkLoss()
         {
             string path = MadeTrace(30, 600, 1200, 1800);

@@ -63,24 +63,36 @@ namespace F210_
             }
             SOR_STRUCT cur = sorList[frmWave.sorName];
             saveFileDialog.FileName = Path.GetFileName(cur.strFullPath);
-            if (saveFileDialog.ShowDialog() == DialogResult.OK)
+            if (saveFileDialog.ShowDialog() == DialogResult.OK && WriteSor(saveFileDialog.FileName, cur.sorByteDatas) && saveFileDialog.FileName != cur.strFullPath)
             {
-                WriteSor(saveFileDialog.FileName, cur.sorByteDatas);
+                // The trace is the new file's from now on (Save writes there, the trace list names
+                // it); a trace open from that file is closed, as the file holds this one now.
+                if (sorList.ContainsKey(saveFileDialog.FileName))
+                {
+                    CloseSorFile(saveFileDialog.FileName);
+                }
+                CloseSorFile(cur.strFullPath);
+                cur.strFullPath = saveFileDialog.FileName;
+                cur.sorFileName = Path.GetFileName(cur.strFullPath);
+                sorList.Add(cur.strFullPath, cur);
+                am(cur.strFullPath);
+                an(sorList.Count);
             }
         }
 
-        private void WriteSor(string fullName, byte[] data)
+        private bool WriteSor(string fullName, byte[] data)
         {
             try
             {
                 File.WriteAllBytes(fullName, data);
+                return true;
             }
             catch (Exception ex)
             {
                 if (ex is IOException || ex is UnauthorizedAccessException)
                 {
                     MessageBox.Show(Path.GetFileName(fullName) + ": " + ex.Message, "OTDR PC Program");
-                    return;
+                    return false;
                 }
                 throw;
             }
