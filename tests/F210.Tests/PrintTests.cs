@@ -118,6 +118,22 @@ namespace F210.Tests
         }
 
         [Fact]
+        public void ASaturatedReflectiveEventPrintsWithItsPicture()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".sor");
+            using (FormMain form = NewForm())
+            {
+                PrintDocument doc = OpenSample(form, file);
+                var traces = (System.Collections.IDictionary)typeof(FormMain).GetField("sorList", Any).GetValue(form);
+                // The fibre end saturated the receiver: code "2E", a picture of its own in the table.
+                ((SOR_STRUCT)traces[file]).sor.KeyEvents.pKeyEventInfo[2].bEventCode = System.Text.Encoding.ASCII.GetBytes("2E9999");
+
+                Assert.Equal(6, GridLines(Print(doc)[1]));
+            }
+            File.Delete(file);
+        }
+
+        [Fact]
         public void MultiTraceFilePrintsOnePagePerTraceThroughItsPdf()
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".sor");
