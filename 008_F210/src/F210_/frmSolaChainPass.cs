@@ -49,7 +49,7 @@ namespace F210_
                 {
                     fields[r].SetValue(link, Convert.ChangeType(Convert.ToString(dgvPass.Rows[r].Cells[1].Value), fields[r].FieldType, CultureInfo.InvariantCulture));
                 }
-                catch (FormatException)
+                catch (Exception ex) when (ex is FormatException || ex is OverflowException)
                 {
                     dgvPass.CurrentCell = dgvPass.Rows[r].Cells[1];
                     return;
