@@ -195,12 +195,13 @@ namespace F210_
             {
                 // The events' losses in dB stay: their distances go as 1 / index, so the
                 // attenuation coefficients (dB/km) go as the index.
-                double ratio = (double)frmAnlCon.sor.FixedParams.iGroupIndex / sorList[frmWave.sorName].sor.FixedParams.iGroupIndex;
-                for (int i = 0; i < frmAnlCon.sor.KeyEvents.sKeyEventTotalNum; i++)
+                SORFILE sor = frmAnlCon.sor;
+                double ratio = (double)sor.FixedParams.iGroupIndex / sorList[frmWave.sorName].sor.FixedParams.iGroupIndex;
+                for (int i = 0; i < sor.KeyEvents.sKeyEventTotalNum; i++)
                 {
-                    frmAnlCon.sor.KeyEvents.pKeyEventInfo[i].sAttenuationCoef = (short)Math.Round(frmAnlCon.sor.KeyEvents.pKeyEventInfo[i].sAttenuationCoef * ratio);
+                    sor.KeyEvents.pKeyEventInfo[i].sAttenuationCoef = (short)Math.Round(sor.KeyEvents.pKeyEventInfo[i].sAttenuationCoef * ratio);
                 }
-                sorList[frmWave.sorName].sor = frmAnlCon.sor;
+                sorList[frmWave.sorName].sor = sor;
                 // The size is computed once and written to every map block whose ID contains
                 // "FxdParams", so the map matches the block that gets serialised. Null IDs are
                 // skipped.
