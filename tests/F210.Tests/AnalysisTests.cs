@@ -152,6 +152,66 @@ namespace F210.Tests
         }
 
         [Fact]
+        public void AfterSaveAsTheTraceIsTheNewFiles()
+        {
+            string path = MadeTrace(30, 600, 1200, 1800);
+            string copy = Path.Combine(Path.GetTempPath(), "F210Copy" + Guid.NewGuid().ToString("N") + ".sor");
+            using (FormMain form = LoadedMainWindow())
+            {
+                Open(form, path);
+                // Mono's save dialog is answered from the loop ShowDialog runs: the new name, Save.
+                SaveFileDialog dialog = Field<SaveFileDialog>(form, "saveFileDialog");
+                EventHandler answer = null;
+                answer = (s, e) =>
+                {
+                    Application.Idle -= answer;
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = copy;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();
+                };
+                Application.Idle += answer;
+                Call(form, "L另存为ToolStripMenuItem_Click", null, EventArgs.Empty);
+                Call(form, "AutoSearch");
+                Call(form, "toolStripbtnSave_Click", null, EventArgs.Empty);
+
+                Assert.Equal(copy, Field<frmWavePaint>(form, "frmWave").sorName);
+                Assert.Equal(new[] { copy }, Field<System.Collections.Generic.Dictionary<string, SOR_STRUCT>>(form, "sorList").Keys);
+            }
+            Assert.Equal(1, PublicFunction.getSOR(File.ReadAllBytes(path)).KeyEvents.sKeyEventTotalNum);
+            Assert.Equal(4, PublicFunction.getSOR(File.ReadAllBytes(copy)).KeyEvents.sKeyEventTotalNum);
+            File.Delete(path);
+            File.Delete(copy);
+        }
+
+        [Fact]
+        public void ANewRefractiveIndexKeepsTheLinkLoss()
+        {
+            string path = MadeTrace(30, 600, 1200, 1800);
+            using (FormMain form = LoadedMainWindow())
+            {
+                SOR_STRUCT trace = Open(form, path);
+                Call(form, "AutoSearch");
+                FormEvents events = Field<FormEvents>(form, "frmEvents");
+                double before = events.totalChainLoss;
+                // The dialog is answered from the loop ShowDialog runs: index 1.6, OK.
+                EventHandler answer = null;
+                answer = (s, e) =>
+                {
+                    frmAnalysisConditions dialog = Application.OpenForms.OfType<frmAnalysisConditions>().FirstOrDefault();
+                    if (dialog == null) return;
+                    Application.Idle -= answer;
+                    Field<NumericUpDown>(dialog, "nudIor").Value = 1.6m;
+                    dialog.AcceptButton.PerformClick();
+                };
+                Application.Idle += answer;
+                Call(form, "toolStripbtnSetAnalysisConditions_Click", null, EventArgs.Empty);
+
+                Assert.Equal(160000, trace.sor.FixedParams.iGroupIndex);
+                Assert.InRange(events.totalChainLoss, before - 0.005, before + 0.005);
+            }
+            File.Delete(path);
+        }
+
+        [Fact]
         public void TwoWayAndDifferenceTracesComeFromTheirTwoInputs()
         {
             string first = MadeTrace(30, 600, 1200, 1800);

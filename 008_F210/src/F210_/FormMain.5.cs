@@ -193,7 +193,15 @@ namespace F210_
             frmAnalysisConditions frmAnlCon = new frmAnalysisConditions(sorList[frmWave.sorName].sor);
             if (frmAnlCon.ShowDialog() == DialogResult.OK)
             {
-                sorList[frmWave.sorName].sor = frmAnlCon.sor;
+                // The events' losses in dB stay: their distances go as 1 / index, so the
+                // attenuation coefficients (dB/km) go as the index.
+                SORFILE sor = frmAnlCon.sor;
+                double ratio = (double)sor.FixedParams.iGroupIndex / sorList[frmWave.sorName].sor.FixedParams.iGroupIndex;
+                for (int i = 0; i < sor.KeyEvents.sKeyEventTotalNum; i++)
+                {
+                    sor.KeyEvents.pKeyEventInfo[i].sAttenuationCoef = (short)Math.Round(sor.KeyEvents.pKeyEventInfo[i].sAttenuationCoef * ratio);
+                }
+                sorList[frmWave.sorName].sor = sor;
                 // The size is computed once and written to every map block whose ID contains
                 // "FxdParams", so the map matches the block that gets serialised. Null IDs are
                 // skipped.
