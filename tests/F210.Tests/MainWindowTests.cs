@@ -167,8 +167,7 @@ namespace F210.Tests
                     handler.Invoke(form, new object[] { null, EventArgs.Empty });
                 }
                 SetConfig.Instance.PrintConfig.bPrintMultiTraces = SetConfig.Instance.PrintConfig.bPrintWaveNum = false;
-                InProgramFolder(() => typeof(FormMain).Assembly.GetType("F210_.Program")
-                    .GetMethod("LoadConfig", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
+                LoadShippedConfig();
                 SetConfig_Print print = SetConfig.Instance.PrintConfig;
                 Assert.True(print.bPrintMultiTraces && print.bPrintWaveNum && print.bTrace && print.bEventList);
                 Assert.False(print.bMarkInfo || print.bPrintAll);
@@ -200,8 +199,7 @@ namespace F210.Tests
                     Assert.Equal("4.0027", table.Rows[1]["Distance (m)"]);
                 }
                 SetConfig.Instance.UnitConfig.DisUnit = EnumDisUint.KM;
-                InProgramFolder(() => typeof(FormMain).Assembly.GetType("F210_.Program")
-                    .GetMethod("LoadConfig", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
+                LoadShippedConfig();
                 Assert.Equal(EnumDisUint.M, SetConfig.Instance.UnitConfig.DisUnit);
             });
             File.Delete(path);
