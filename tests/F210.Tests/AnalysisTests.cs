@@ -183,7 +183,7 @@ namespace F210.Tests
         }
 
         [Fact]
-        public void ANewRefractiveIndexKeepsTheLinkLoss()
+        public void ANewRefractiveIndexKeepsTheLinkLossAndGoingBackGivesTheCoefficientsBack()
         {
             string path = MadeTrace(30, 600, 1200, 1800);
             using (FormMain form = LoadedMainWindow())
@@ -192,21 +192,25 @@ namespace F210.Tests
                 Call(form, "AutoSearch");
                 FormEvents events = Field<FormEvents>(form, "frmEvents");
                 double before = events.totalChainLoss;
-                // The dialog is answered from the loop ShowDialog runs: index 1.6, OK.
-                EventHandler answer = null;
-                answer = (s, e) =>
+                short[] coefs = trace.sor.KeyEvents.pKeyEventInfo.Select(ev => ev.sAttenuationCoef).ToArray();
+                foreach (decimal index in new[] { 1.6m, 1.5m, 1.45m, 1.468m })
                 {
-                    frmAnalysisConditions dialog = Application.OpenForms.OfType<frmAnalysisConditions>().FirstOrDefault();
-                    if (dialog == null) return;
-                    Application.Idle -= answer;
-                    Field<NumericUpDown>(dialog, "nudIor").Value = 1.6m;
-                    dialog.AcceptButton.PerformClick();
-                };
-                Application.Idle += answer;
-                Call(form, "toolStripbtnSetAnalysisConditions_Click", null, EventArgs.Empty);
-
-                Assert.Equal(160000, trace.sor.FixedParams.iGroupIndex);
-                Assert.InRange(events.totalChainLoss, before - 0.005, before + 0.005);
+                    // The dialog is answered from the loop ShowDialog runs: the index, OK.
+                    EventHandler answer = null;
+                    answer = (s, e) =>
+                    {
+                        frmAnalysisConditions dialog = Application.OpenForms.OfType<frmAnalysisConditions>().FirstOrDefault();
+                        if (dialog == null) return;
+                        Application.Idle -= answer;
+                        Field<NumericUpDown>(dialog, "nudIor").Value = index;
+                        dialog.AcceptButton.PerformClick();
+                    };
+                    Application.Idle += answer;
+                    Call(form, "toolStripbtnSetAnalysisConditions_Click", null, EventArgs.Empty);
+                    Assert.Equal((int)(index * 100000), trace.sor.FixedParams.iGroupIndex);
+                    Assert.InRange(events.totalChainLoss, before - 0.005, before + 0.005);
+                }
+                Assert.Equal(coefs, trace.sor.KeyEvents.pKeyEventInfo.Select(ev => ev.sAttenuationCoef).ToArray());
             }
             File.Delete(path);
         }

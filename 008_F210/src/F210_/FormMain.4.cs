@@ -378,7 +378,7 @@ namespace F210_
                                 }
                                 else if (SetConfig.Instance.UnitConfig.DisUnit == EnumDisUint.Mi)
                                 {
-                                    tempValue = (attenuationCoef * 0.6213712).ToString("0.000") + " dB/mi";
+                                    tempValue = (attenuationCoef * 1.609344).ToString("0.000") + " dB/mi";
                                 }
                                 else if (SetConfig.Instance.UnitConfig.DisUnit == EnumDisUint.FT)
                                 {
@@ -967,7 +967,7 @@ namespace F210_
                                 }
                                 else if (SetConfig.Instance.UnitConfig.DisUnit == EnumDisUint.Mi)
                                 {
-                                    tempValue = (attenuationCoef * 0.6213712).ToString("0.000") + " dB/mi";
+                                    tempValue = (attenuationCoef * 1.609344).ToString("0.000") + " dB/mi";
                                 }
                                 else if (SetConfig.Instance.UnitConfig.DisUnit == EnumDisUint.FT)
                                 {

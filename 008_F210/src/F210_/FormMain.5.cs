@@ -194,12 +194,18 @@ namespace F210_
             if (frmAnlCon.ShowDialog() == DialogResult.OK)
             {
                 // The events' losses in dB stay: their distances go as 1 / index, so the
-                // attenuation coefficients (dB/km) go as the index.
+                // attenuation coefficients (dB/km) go as the index. They are scaled from the
+                // coefficients as read or last saved, so the rounding doesn't add up.
                 SORFILE sor = frmAnlCon.sor;
-                double ratio = (double)sor.FixedParams.iGroupIndex / sorList[frmWave.sorName].sor.FixedParams.iGroupIndex;
+                SOR_STRUCT cur = sorList[frmWave.sorName];
+                if (cur.coefEvents != sor.KeyEvents.pKeyEventInfo)
+                {
+                    cur.KeepCoefs();
+                }
+                double ratio = (double)sor.FixedParams.iGroupIndex / cur.coefGroupIndex;
                 for (int i = 0; i < sor.KeyEvents.sKeyEventTotalNum; i++)
                 {
-                    sor.KeyEvents.pKeyEventInfo[i].sAttenuationCoef = (short)Math.Round(sor.KeyEvents.pKeyEventInfo[i].sAttenuationCoef * ratio);
+                    sor.KeyEvents.pKeyEventInfo[i].sAttenuationCoef = (short)Math.Round(cur.coefs[i] * ratio);
                 }
                 sorList[frmWave.sorName].sor = sor;
                 // The size is computed once and written to every map block whose ID contains

@@ -85,6 +85,8 @@ namespace F210_
             try
             {
                 File.WriteAllBytes(fullName, data);
+                // A new refractive index scales the coefficients as saved now.
+                sorList[frmWave.sorName].KeepCoefs();
                 return true;
             }
             catch (Exception ex)

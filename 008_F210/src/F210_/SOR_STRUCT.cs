@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using ZedGraph;
 
 namespace F210_
@@ -31,6 +32,14 @@ namespace F210_
         public List<SORFILE> sorBeltarix = new List<SORFILE>();
         public List<byte[]> beltarixByteDates = new List<byte[]>();
         public List<PointPairList> ptBeltarixList = new List<PointPairList>();
+        /// <summary>
+        /// The events' attenuation coefficients (0.001 dB/km) at the group index coefGroupIndex,
+        /// as read or last saved; they belong to the event array coefEvents, and a new index
+        /// scales these.
+        /// </summary>
+        public SOR_EVT_INFO[] coefEvents;
+        public short[] coefs;
+        public int coefGroupIndex;
 
         public SOR_STRUCT(SORFILE sorFile, string fileName, string fullPath)
         {
@@ -53,6 +62,17 @@ namespace F210_
             : this(sorFile, fileName, fullPath)
         {
             ptlist2 = new PointPairList[] { ptList, GetPointList(sorFile2) };
+        }
+
+        /// <summary>
+        /// Takes the trace's present attenuation coefficients and group index as those a new
+        /// index is applied to.
+        /// </summary>
+        public void KeepCoefs()
+        {
+            coefEvents = sor.KeyEvents.pKeyEventInfo;
+            coefs = (coefEvents ?? new SOR_EVT_INFO[0]).Select(e => e.sAttenuationCoef).ToArray();
+            coefGroupIndex = sor.FixedParams.iGroupIndex;
         }
 
         /// <summary>

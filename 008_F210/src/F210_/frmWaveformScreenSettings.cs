@@ -82,14 +82,23 @@ namespace F210_
             Controls.Add(control);
         }
 
+        /// <summary>
+        /// The number the box shows: under Mono Value may not have taken the typed text yet.
+        /// </summary>
+        private static int Shown(NumericUpDown nud)
+        {
+            decimal shown;
+            return (int)(decimal.TryParse(nud.Text, out shown) ? Math.Max(nud.Minimum, Math.Min(nud.Maximum, shown)) : nud.Value);
+        }
+
         private void ok_Click(object sender, EventArgs e)
         {
             SetConfig.Instance.WaveConfig.GridVisible = chkGrid.Checked;
             SetConfig.Instance.WaveConfig.CursorCross = chkCursorCross.Checked;
             SetConfig.Instance.WaveConfig.DoubleCursor = chkDoubleCursor.Checked;
             SetConfig.Instance.UnitConfig.DisUnit = units[cmbDisUnit.SelectedIndex];
-            SetConfig.Instance.UnitConfig.DisDecimalNum = (int)nudDisDecimal.Value;
-            SetConfig.Instance.UnitConfig.DBDecimalNum = (int)nudDBDecimal.Value;
+            SetConfig.Instance.UnitConfig.DisDecimalNum = Shown(nudDisDecimal);
+            SetConfig.Instance.UnitConfig.DBDecimalNum = Shown(nudDBDecimal);
             Program.SaveConfig();
             DialogResult = DialogResult.OK;
         }
