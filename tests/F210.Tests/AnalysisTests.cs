@@ -120,6 +120,10 @@ namespace F210.Tests
                 Assert.InRange(sor.KeyEvents.pKeyEventInfo[2].sEventLoss, 490, 510);
                 // The trace's file bytes follow, as Save writes them.
                 Assert.Equal(4, PublicFunction.getSOR(trace.sorByteDatas).KeyEvents.sKeyEventTotalNum);
+                // The one-trace report prints the link loss that the properties pane shows.
+                double chainLoss = Field<double>(form, "chainLoss");
+                Assert.True(chainLoss > 0.6);
+                Assert.Equal(Field<FormProperties>(form, "frmPropertie").ChainLoss, chainLoss);
 
                 // A loss threshold over the splice's loss leaves the splice out.
                 trace.sor.FixedParams.usLossThreshold = 300;

@@ -958,9 +958,11 @@ namespace F210_
                                 yPosTemp += (int)sizef.Height + 1;
                                 s = GetLanguageCell(244, curLanguage, languageDt);	//Ã¿¹«ÀïË¥¼õ£º
                                 double attenuationCoef = 0;
-                                // With no key events attenuation is 0. The division then gives
-                                // infinity or NaN instead of 0.
-                                attenuationCoef = chainLoss / attenuation;
+                                // As in the per-trace branch, a zero loss (no key events) prints 0.
+                                if (chainLoss > 0)
+                                {
+                                    attenuationCoef = chainLoss / attenuation;
+                                }
                                 if (SetConfig.Instance.UnitConfig.DisUnit == EnumDisUint.M)
                                 {
                                     tempValue = (attenuationCoef / 1000).ToString("0.000") + " dB/m";

@@ -780,7 +780,7 @@ namespace F210_
         frmWave.CreateGraph(sorStruct);
         frmFullWave.CreateGraph(sorStruct.ptList);
         frmEvents.LoadEventList(ref sorStruct);
-        frmPropertie.ChainLoss = frmEvents.totalChainLoss;
+        frmPropertie.ChainLoss = chainLoss = frmEvents.totalChainLoss;
         frmPropertie.SpalORL = spanOrl = CalORL((double)0, sorStruct);
         frmPropertie.LoadMetricalInfo(sorStruct.sor);
       }
@@ -793,7 +793,7 @@ namespace F210_
           frmWave.CreateGraph(sorStruct);
           frmFullWave.CreateGraph(sorStruct.ptList);
           frmEvents.LoadEventList(ref sorStruct);
-          frmPropertie.ChainLoss = frmEvents.totalChainLoss;
+          frmPropertie.ChainLoss = chainLoss = frmEvents.totalChainLoss;
           frmPropertie.SpalORL = spanOrl = CalORL((double)0, sorStruct);
           frmPropertie.LoadMetricalInfo(sorStruct.sor);
         }
