@@ -2,6 +2,7 @@ using OTDREditor;
 using System;
 using System.IO;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace ACMEditor
 {
@@ -185,7 +186,7 @@ namespace ACMEditor
       writeSetupCommand(writer, "TRAC:HEAD", strings);
       writeSetupCommand(writer, "SOUR:WAV", OTDR.Wavelength.ToString());
       // Range is divided by 1000 before writing, e.g. 5000 becomes "5".
-      writeSetupCommand(writer, "SOUR:RAN", (OTDR.Range / 1000.0).ToString());
+      writeSetupCommand(writer, "SOUR:RAN", (OTDR.Range / 1000.0).ToString(CultureInfo.InvariantCulture));
       // A Reso value outside these three writes no resolution command.
       switch (OTDR.Reso)
       {
@@ -210,9 +211,9 @@ namespace ACMEditor
         writeSetupCommand(writer, "SOUR:PULS:ENH", "0");
       }
       writeSetupCommand(writer, "SOUR:AVER:TIM", OTDR.AvgTime.ToString());
-      // ToString uses the current culture, so the decimal separator follows system settings.
-      writeSetupCommand(writer, "SENS:FIB:IOR", OTDR.IOR.ToString());
-      writeSetupCommand(writer, "SENS:FIB:BSC", OTDR.BSC.ToString());
+      // Values are formatted with the invariant culture, so the decimal separator is always a period.
+      writeSetupCommand(writer, "SENS:FIB:IOR", Convert.ToString(OTDR.IOR, CultureInfo.InvariantCulture));
+      writeSetupCommand(writer, "SENS:FIB:BSC", Convert.ToString(OTDR.BSC, CultureInfo.InvariantCulture));
     }
 
     public OTDR OTDR { get; set; }
