@@ -27,6 +27,13 @@ namespace OBT_GUI.Commands.Application
             // change.
             Translator.ResourceMngr.NotifyObservers += updateLanguageStrings;
             updateLanguageStrings();
+            Loaded += delegate
+            {
+                Translator.ResourceMngr.NotifyObservers -= updateLanguageStrings;
+                Translator.ResourceMngr.NotifyObservers += updateLanguageStrings;
+                updateLanguageStrings();
+            };
+            Unloaded += delegate { Translator.ResourceMngr.NotifyObservers -= updateLanguageStrings; };
         }
 
         private void updateLanguageStrings()
