@@ -12,7 +12,12 @@ namespace OBT_GUI.Commands.Judge {
         public JudgePage(object model) {
             InitializeComponent();
             this.DataContext = model;
-            Translator.ResourceMngr.NotifyObservers += updateLanguageStrings;
+            Loaded += (s, e) => {
+                Translator.ResourceMngr.NotifyObservers -= updateLanguageStrings;
+                Translator.ResourceMngr.NotifyObservers += updateLanguageStrings;
+                updateLanguageStrings();
+            };
+            Unloaded += (s, e) => Translator.ResourceMngr.NotifyObservers -= updateLanguageStrings;
             updateLanguageStrings();
             (model as JudgeCommand).PropertyChanged += PropertyChanged;
             updateDetails();
