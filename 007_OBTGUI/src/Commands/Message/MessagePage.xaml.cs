@@ -22,7 +22,12 @@ namespace OBT_GUI.Commands.Message {
             _maxLengthTextChangedEvent.AddTextChangedEventHandler(textBoxTitle);
             _maxLengthTextChangedEvent.AddTextChangedEventHandler(textBoxMessage);
             this.DataContext = model;
-            Translator.ResourceMngr.NotifyObservers += updateLanguageStrings;
+            Loaded += (s, e) => {
+                Translator.ResourceMngr.NotifyObservers -= updateLanguageStrings;
+                Translator.ResourceMngr.NotifyObservers += updateLanguageStrings;
+                updateLanguageStrings();
+            };
+            Unloaded += (s, e) => Translator.ResourceMngr.NotifyObservers -= updateLanguageStrings;
             updateLanguageStrings();
         }
 
