@@ -30,6 +30,12 @@ namespace OBT_GUI.Commands.Recall {
             }
             Translator.ResourceMngr.NotifyObservers += updateLanguageStrings;
             updateLanguageStrings();
+            Loaded += (s, e) => {
+                Translator.ResourceMngr.NotifyObservers -= updateLanguageStrings;
+                Translator.ResourceMngr.NotifyObservers += updateLanguageStrings;
+                updateLanguageStrings();
+            };
+            Unloaded += (s, e) => Translator.ResourceMngr.NotifyObservers -= updateLanguageStrings;
         }
 
         private void updateLanguageStrings() {
