@@ -19,6 +19,12 @@ namespace OBT_GUI.Commands.Request {
             InitializeComponent();
             this.DataContext = model;
             Translator.ResourceMngr.NotifyObservers += updateLanguageStrings;
+            this.Loaded += (s, e) => {
+                Translator.ResourceMngr.NotifyObservers -= updateLanguageStrings;
+                Translator.ResourceMngr.NotifyObservers += updateLanguageStrings;
+                updateLanguageStrings();
+            };
+            this.Unloaded += (s, e) => Translator.ResourceMngr.NotifyObservers -= updateLanguageStrings;
             updateLanguageStrings();
             updateDetails();
 
