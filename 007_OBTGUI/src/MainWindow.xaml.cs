@@ -117,8 +117,12 @@ namespace OBT_GUI
             if (bOpenFile)
             {
                 // A plain path such as C:\x\a.obcfg is parsed as a file URI, and LocalPath turns
-                // it back into a local path. A relative path makes this constructor throw.
-                Uri uri = new Uri(sString);
+                // it back into a local path. A relative path is first resolved against the current directory.
+                Uri uri;
+                if (!Uri.TryCreate(sString, UriKind.Absolute, out uri))
+                {
+                    uri = new Uri(System.IO.Path.GetFullPath(sString));
+                }
                 if (uri != null)
                 {
                     string sExtension = System.IO.Path.GetExtension(uri.AbsolutePath);                        
