@@ -553,7 +553,7 @@ namespace F210_
                     break;
                 case 20:
                     inf[0] = (Encoding.Default.GetBytes("1"))[0];
-                    inf[1] = (Encoding.Default.GetBytes("0"))[0];
+                    inf[1] = (Encoding.Default.GetBytes("O"))[0];
                     inf[2] = (Encoding.Default.GetBytes("9"))[0];
                     inf[3] = (Encoding.Default.GetBytes("9"))[0];
                     inf[4] = (Encoding.Default.GetBytes("9"))[0];
@@ -561,7 +561,7 @@ namespace F210_
                     break;
                 case 21:
                     inf[0] = (Encoding.Default.GetBytes("1"))[0];
-                    inf[1] = (Encoding.Default.GetBytes("0"))[0];
+                    inf[1] = (Encoding.Default.GetBytes("O"))[0];
                     inf[2] = (Encoding.Default.GetBytes("1"))[0];
                     inf[3] = (Encoding.Default.GetBytes("9"))[0];
                     inf[4] = (Encoding.Default.GetBytes("9"))[0];
