@@ -92,7 +92,11 @@ namespace F210_
         {
             // FileMode.Open requires the file to exist; a missing path throws.
             FileStream fs = new FileStream(path, FileMode.Open);
-            Image result = Image.FromStream(fs);
+            Image result;
+            using (Image img = Image.FromStream(fs))
+            {
+                result = new Bitmap(img);
+            }
             fs.Close();
             return result;
         }
