@@ -1278,7 +1278,7 @@ namespace F210_
                     {
                         // The window from the previous event is fitted again, and the event loss
                         // is the step between the two fitted lines at B.
-                        int markerLoca5 = (int)(sorStruct.sor.KeyEvents.pKeyEventInfo[i - 1].iMarkerLoca3 / timeInterval);//上一个事件的C点位置
+                        int markerLoca5 = (int)(2 * sorStruct.sor.KeyEvents.pKeyEventInfo[i - 1].iMarkerLoca3 / timeInterval);//上一个事件的C点位置
                         temp = Math.Floor(0.4 * (markerLoca2 - markerLoca5));
                         int o = (int)(markerLoca5 + temp);
                         int p = (int)(markerLoca2 - markerLoca5 - temp - 5);
@@ -1381,7 +1381,7 @@ namespace F210_
                     }
                     else
                     {
-                        int markerLoca5 = (int)(sorStruct.sor.KeyEvents.pKeyEventInfo[i - 1].iMarkerLoca3 / timeInterval);//上一个事件的C点位置
+                        int markerLoca5 = (int)(2 * sorStruct.sor.KeyEvents.pKeyEventInfo[i - 1].iMarkerLoca3 / timeInterval);//上一个事件的C点位置
                         temp = Math.Floor(0.4 * (markerLoca2 - markerLoca5));
                         int o = (int)(markerLoca5 + temp);
                         int p = (int)(markerLoca2 - markerLoca5 - temp - 5);
@@ -1868,6 +1868,7 @@ namespace F210_
             btnTPA.Visible = false;
             btnSFT.Visible = false;
             bTPA = false;
+            btnStatus = BtnStatus.none;
             btn2dian.Visible = false;
             btn4dian.Visible = false;
             btn2dian.Enabled = false;
