@@ -33,7 +33,7 @@ namespace F210_
     public struct NMHDR
     {
         public IntPtr hwndFrom;
-        public uint idFrom;
+        public IntPtr idFrom;
         public uint code;    // NM_ code
     }
 
