@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 
@@ -475,11 +476,11 @@ namespace OTDREditor
                         {
                             try
                             {
-                                // double.Parse uses the current culture. A file written with '.'
-                                // as the decimal separator can fail or be misread under a culture
-                                // that uses ','. Only FormatException is caught, so an
+                                // The value is parsed with the invariant culture, so '.' is the
+                                // decimal separator whatever the system culture is. Only
+                                // FormatException is caught, so an
                                 // OverflowException aborts the whole load.
-                                double value2 = double.Parse(value);
+                                double value2 = double.Parse(value, CultureInfo.InvariantCulture);
 
                                 // IOR and backscatter coefficients are stored per wavelength for
                                 // every suffix present, independent of the selected wavelength.
@@ -585,7 +586,7 @@ namespace OTDREditor
                             {
                                 try
                                 {
-                                    val = double.Parse(value);
+                                    val = double.Parse(value, CultureInfo.InvariantCulture);
                                 }
                                 catch (FormatException e)
                                 {
@@ -659,7 +660,7 @@ namespace OTDREditor
                         {
                             try
                             {
-                                val = double.Parse(value);
+                                val = double.Parse(value, CultureInfo.InvariantCulture);
                             }
                             catch (FormatException e)
                             {
