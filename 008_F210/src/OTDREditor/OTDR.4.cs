@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -196,24 +197,24 @@ namespace OTDREditor
                         // IOR values are written with six decimals, so 1.4682 becomes "1.468200".
                         // Each key matches at most one suffix, and a key with none of these
                         // suffixes stays empty.
-                        if (kv.Key.EndsWith("W850")) { _text = GetIOR((UInt32)850).ToString(String.Format("F{0}", 6)); }
-                        if (kv.Key.EndsWith("W1300")) { _text = GetIOR((UInt32)1300).ToString(String.Format("F{0}", 6)); }
-                        if (kv.Key.EndsWith("W1310")) { _text = GetIOR((UInt32)1310).ToString(String.Format("F{0}", 6)); }
-                        if (kv.Key.EndsWith("W1550")) { _text = GetIOR((UInt32)1550).ToString(String.Format("F{0}", 6)); }
-                        if (kv.Key.EndsWith("W1625")) { _text = GetIOR((UInt32)1625).ToString(String.Format("F{0}", 6)); }
-                        if (kv.Key.EndsWith("W1650")) { _text = GetIOR((UInt32)1650).ToString(String.Format("F{0}", 6)); }
+                        if (kv.Key.EndsWith("W850")) { _text = GetIOR((UInt32)850).ToString(String.Format("F{0}", 6), CultureInfo.InvariantCulture); }
+                        if (kv.Key.EndsWith("W1300")) { _text = GetIOR((UInt32)1300).ToString(String.Format("F{0}", 6), CultureInfo.InvariantCulture); }
+                        if (kv.Key.EndsWith("W1310")) { _text = GetIOR((UInt32)1310).ToString(String.Format("F{0}", 6), CultureInfo.InvariantCulture); }
+                        if (kv.Key.EndsWith("W1550")) { _text = GetIOR((UInt32)1550).ToString(String.Format("F{0}", 6), CultureInfo.InvariantCulture); }
+                        if (kv.Key.EndsWith("W1625")) { _text = GetIOR((UInt32)1625).ToString(String.Format("F{0}", 6), CultureInfo.InvariantCulture); }
+                        if (kv.Key.EndsWith("W1650")) { _text = GetIOR((UInt32)1650).ToString(String.Format("F{0}", 6), CultureInfo.InvariantCulture); }
                     }
 
                     if (kv.Key.StartsWith(ID_BSC))
                     {
                         // Backscatter values are written with two decimals, so -79.5 becomes
                         // "-79.50".
-                        if (kv.Key.EndsWith("W850")) { _text = GetBSC((UInt32)850).ToString(String.Format("F{0}", 2)); }
-						if (kv.Key.EndsWith("W1300")) { _text = GetBSC((UInt32)1300).ToString(String.Format("F{0}", 2)); }
-						if (kv.Key.EndsWith("W1310")) { _text = GetBSC((UInt32)1310).ToString(String.Format("F{0}", 2)); }
-						if (kv.Key.EndsWith("W1550")) { _text = GetBSC((UInt32)1550).ToString(String.Format("F{0}", 2)); }
-						if (kv.Key.EndsWith("W1625")) { _text = GetBSC((UInt32)1625).ToString(String.Format("F{0}", 2)); }
-						if (kv.Key.EndsWith("W1650")) { _text = GetBSC((UInt32)1650).ToString(String.Format("F{0}", 2)); }
+                        if (kv.Key.EndsWith("W850")) { _text = GetBSC((UInt32)850).ToString(String.Format("F{0}", 2), CultureInfo.InvariantCulture); }
+						if (kv.Key.EndsWith("W1300")) { _text = GetBSC((UInt32)1300).ToString(String.Format("F{0}", 2), CultureInfo.InvariantCulture); }
+						if (kv.Key.EndsWith("W1310")) { _text = GetBSC((UInt32)1310).ToString(String.Format("F{0}", 2), CultureInfo.InvariantCulture); }
+						if (kv.Key.EndsWith("W1550")) { _text = GetBSC((UInt32)1550).ToString(String.Format("F{0}", 2), CultureInfo.InvariantCulture); }
+						if (kv.Key.EndsWith("W1625")) { _text = GetBSC((UInt32)1625).ToString(String.Format("F{0}", 2), CultureInfo.InvariantCulture); }
+						if (kv.Key.EndsWith("W1650")) { _text = GetBSC((UInt32)1650).ToString(String.Format("F{0}", 2), CultureInfo.InvariantCulture); }
 					}
 
 					if (kv.Key.StartsWith(ID_FIBERTYPE))

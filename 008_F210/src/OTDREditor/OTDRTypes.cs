@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace OTDREditor
 {
@@ -66,7 +67,8 @@ namespace OTDREditor
 
     /// <summary>
     /// A threshold or length: the number, whether it is in use, and the limits Validate checks.
-    /// ToString gives the number alone, as written to the setup file.
+    /// ToString gives the number alone, with '.' as the decimal separator, as written to the setup
+    /// file.
     /// </summary>
     public class DoubleValue
     {
@@ -107,7 +109,7 @@ namespace OTDREditor
 
         public override string ToString()
         {
-            return m_Value.ToString();
+            return m_Value.ToString(CultureInfo.InvariantCulture);
         }
     }
 
