@@ -363,7 +363,7 @@ namespace VIPEditor
                     break;
                 case eVipProbeIndex.VIP_PROBE_G0306B:
                 case eVipProbeIndex.VIP_PROBE_G0306C:
-                    _type = eVipTipIndex.VIP_TIP_FC_PC_F60;
+                    _type = eVipTipIndex.VIP_TIP_SC_PC_F60;
                     break;
                 case eVipProbeIndex.VIP_PROBE_G0382A:
                     _type = eVipTipIndex.VIP_TIP_AUTOGET_SC_APC_F;
