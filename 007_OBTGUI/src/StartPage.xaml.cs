@@ -19,6 +19,12 @@ namespace OBT_GUI
             //Translate test mode strings
 			Translator.ResourceMngr.NotifyObservers += new Translator.NotifyHandler(updateLanguageStrings);		
             this.updateLanguageStrings();
+			Loaded += (s, e) => {
+				Translator.ResourceMngr.NotifyObservers -= updateLanguageStrings;
+				Translator.ResourceMngr.NotifyObservers += updateLanguageStrings;
+				this.updateLanguageStrings();
+			};
+			Unloaded += (s, e) => Translator.ResourceMngr.NotifyObservers -= updateLanguageStrings;
 			// A new run mode changes the description as a new language does.
 			(model as OBTEditor.StartCommand).PropertyChanged += (sender, e) => { if (e.PropertyName == "ModeDescription") this.updateLanguageStrings(); };
 		}

@@ -25,10 +25,15 @@ namespace OBT_GUI
 		{
 			InitializeComponent();
 
-            // The handler stays subscribed to the shared resource manager for as long as that
-            // manager lives, so every control created keeps receiving language updates.
+            // The handler follows language changes while the control is loaded; unloading drops it.
             Translator.ResourceMngr.NotifyObservers += new Translator.NotifyHandler(this.UpdateLanguage);
             this.UpdateLanguage();
+            Loaded += (s, e) => {
+                Translator.ResourceMngr.NotifyObservers -= this.UpdateLanguage;
+                Translator.ResourceMngr.NotifyObservers += this.UpdateLanguage;
+                this.UpdateLanguage();
+            };
+            Unloaded += (s, e) => Translator.ResourceMngr.NotifyObservers -= this.UpdateLanguage;
 			// After the lists exist, so the combo boxes' bound indexes select the model's values.
 			this.DataContext = model;
         }

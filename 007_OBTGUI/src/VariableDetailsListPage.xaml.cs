@@ -18,6 +18,12 @@ namespace OBT_GUI
 			this.DataContext = model;
 			ResourceMngr.NotifyObservers += new NotifyHandler(updateLanguageStrings);
 			updateLanguageStrings();
+			Loaded += (s, e) => {
+				ResourceMngr.NotifyObservers -= updateLanguageStrings;
+				ResourceMngr.NotifyObservers += updateLanguageStrings;
+				updateLanguageStrings();
+			};
+			Unloaded += (s, e) => ResourceMngr.NotifyObservers -= updateLanguageStrings;
 		}
 		private void updateLanguageStrings()
 		{

@@ -28,6 +28,12 @@ namespace OBT_GUI.Applications.Optical {
             this.DataContext = model;
             Translator.ResourceMngr.NotifyObservers += new Translator.NotifyHandler(updateLanguageStrings);
             updateLanguageStrings();
+            Loaded += (s, e) => {
+                Translator.ResourceMngr.NotifyObservers -= updateLanguageStrings;
+                Translator.ResourceMngr.NotifyObservers += updateLanguageStrings;
+                updateLanguageStrings();
+            };
+            Unloaded += (s, e) => Translator.ResourceMngr.NotifyObservers -= updateLanguageStrings;
 
             OBTEditor.RecallCommand recall = DataContext as OBTEditor.RecallCommand;
 

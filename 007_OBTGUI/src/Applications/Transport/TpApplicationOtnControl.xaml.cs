@@ -17,6 +17,12 @@ namespace OBT_GUI.Applications.Transport
             this.DataContext = model;
             Translator.ResourceMngr.NotifyObservers += updateLanguageStrings;
             updateLanguageStrings();
+            Loaded += (s, e) => {
+                Translator.ResourceMngr.NotifyObservers -= updateLanguageStrings;
+                Translator.ResourceMngr.NotifyObservers += updateLanguageStrings;
+                updateLanguageStrings();
+            };
+            Unloaded += (s, e) => Translator.ResourceMngr.NotifyObservers -= updateLanguageStrings;
 		}
         private void updateLanguageStrings()
         {

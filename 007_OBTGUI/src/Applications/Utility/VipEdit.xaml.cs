@@ -28,6 +28,12 @@ namespace OBT_GUI.Applications.Utility
             this.DataContext = model;
             Translator.ResourceMngr.NotifyObservers += updateLanguageStrings;
             updateLanguageStrings();
+            Loaded += (s, e) => {
+                Translator.ResourceMngr.NotifyObservers -= updateLanguageStrings;
+                Translator.ResourceMngr.NotifyObservers += updateLanguageStrings;
+                updateLanguageStrings();
+            };
+            Unloaded += (s, e) => Translator.ResourceMngr.NotifyObservers -= updateLanguageStrings;
             vipEditor = new VIPEditor.VIP();
             (((this.DataContext as RecallCommand).Parent) as ApplicationCommand).PropertyChanged += app_AvailableResources;
         }

@@ -17,6 +17,12 @@ namespace OBT_GUI.Commands.Action
             this.DataContext = model;
             Translator.ResourceMngr.NotifyObservers += updateLanguageStrings;
             updateLanguageStrings();
+            Loaded += (s, e) => {
+                Translator.ResourceMngr.NotifyObservers -= updateLanguageStrings;
+                Translator.ResourceMngr.NotifyObservers += updateLanguageStrings;
+                updateLanguageStrings();
+            };
+            Unloaded += (s, e) => Translator.ResourceMngr.NotifyObservers -= updateLanguageStrings;
             (model as ActionCommand).PropertyChanged += PropertyChanged;
             // Builds the panel for the action already set; later changes come through
             // PropertyChanged.
