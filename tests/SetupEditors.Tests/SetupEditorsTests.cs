@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -15,6 +16,15 @@ namespace SetupEditors.Tests
         private static MemoryStream Reopen(MemoryStream saved)
         {
             return new MemoryStream(saved.ToArray());
+        }
+
+        // Runs a job on a machine whose culture writes a decimal comma.
+        private static void WithDecimalComma(System.Action job)
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try { job(); }
+            finally { CultureInfo.CurrentCulture = culture; }
         }
 
         [Fact]
@@ -82,6 +92,16 @@ namespace SetupEditors.Tests
             Assert.Equal(0.2, opened.Spliceloss.Value);
             Assert.False(opened.UnsavedChanges);
             Assert.Equal("", opened.Validate());
+
+            // With a decimal comma the file still holds '.', and such a file reads back the same.
+            MemoryStream comma = new MemoryStream();
+            OTDR commaOpened = new OTDR();
+            WithDecimalComma(() => { otdr.saveCfgFile(comma); commaOpened.openCfgFile(Reopen(comma)); });
+            string text = Encoding.UTF8.GetString(comma.ToArray());
+            Assert.Contains(">1.470000<", text);
+            Assert.Contains(">12.5<", text);
+            Assert.Equal(1.47, commaOpened.GetIOR(1550), 6);
+            Assert.Equal(12.5, commaOpened.TotalLoss.Value);
         }
 
         [Fact]
@@ -176,6 +196,9 @@ namespace SetupEditors.Tests
             Assert.Contains("0\tSENS:FIB:IOR " + otdr.IOR + "\t0\t\t\t\r\n", text);
             Assert.Contains("0\tINIT\t0\t\t\t\r\n1\tINIT?\t0\t0\t\t\r\n", text);
             Assert.Contains("0\tTRAC:STOR:SOR trace.sor\t1\t\ttrace.sor\t\r\n", text);
+            MemoryStream comma = new MemoryStream();
+            WithDecimalComma(() => acm.ExportACM(comma));
+            Assert.Contains("0\tSENS:FIB:IOR " + otdr.IOR.ToString(CultureInfo.InvariantCulture) + "\t", Encoding.UTF8.GetString(comma.ToArray()));
 
             Assert.Equal(new List<string> { "WAVELENGTH=1310", "RANGE=5000" },
                          acm.ImportComments(new MemoryStream(bytes), "SEEK"));
@@ -192,6 +215,8 @@ namespace SetupEditors.Tests
         public void VipSetupSavedAndOpenedGivesTheSameSettings()
         {
             VIP vip = new VIP();
+            vip.VipProbeList = "G0306B";
+            Assert.Equal("60-SC-PC-F", vip.VipTipLists.Last());
             vip.VipProbeList = "G0382A";
             string tip = vip.VipTipLists[3];
             vip.VipTipList = tip;
