@@ -21,7 +21,7 @@ namespace F210.Tests
 
         static void ClearListDelegates()
         {
-            foreach (string name in new[] { "am", "an", "ao" })
+            foreach (string name in new[] { "sorListChange", "changeDgvSelectedIndex", "sorListRemove" })
             {
                 typeof(FormMain).GetField(name, Any).SetValue(null, null);
             }
@@ -88,7 +88,7 @@ namespace F210.Tests
         {
             Call(form, "SaveSorDictionary", path);
             var sorList = Field<System.Collections.Generic.Dictionary<string, SOR_STRUCT>>(form, "sorList");
-            ((Action<int>)typeof(FormMain).GetField("an", Any).GetValue(null))(sorList.Count);
+            ((Action<int>)typeof(FormMain).GetField("changeDgvSelectedIndex", Any).GetValue(null))(sorList.Count);
             return sorList[path];
         }
 

@@ -99,10 +99,10 @@ namespace F210.Tests
         {
             using (frmWavePaint wave = InProgramFolder(() => new frmWavePaint()))
             {
-                Raise("am", "a.sor");
-                Raise("am", "b.sor");
-                Raise("an", 2);
-                Raise("ao", "a.sor");
+                Raise("sorListChange", "a.sor");
+                Raise("sorListChange", "b.sor");
+                Raise("changeDgvSelectedIndex", 2);
+                Raise("sorListRemove", "a.sor");
 
                 var grid = (System.Windows.Forms.DataGridView)typeof(frmWavePaint)
                     .GetField("dgvIp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wave);
@@ -187,7 +187,7 @@ namespace F210.Tests
                     BindingFlags any = BindingFlags.NonPublic | BindingFlags.Instance;
                     typeof(FormMain).GetMethod("FormMain_Load", any).Invoke(form, new object[] { form, EventArgs.Empty });
                     typeof(FormMain).GetMethod("SaveSorDictionary", any).Invoke(form, new object[] { path });
-                    Raise("an", 1);
+                    Raise("changeDgvSelectedIndex", 1);
 
                     Answer("frmWaveformScreenSettings", d => d.Controls.OfType<ComboBox>().Single().SelectedIndex = 1);
                     typeof(FormMain).GetMethod("B波形屏幕设置ToolStripMenuItem_Click", any).Invoke(form, new object[] { null, EventArgs.Empty });

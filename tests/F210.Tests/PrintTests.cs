@@ -77,14 +77,14 @@ namespace F210.Tests
             File.WriteAllBytes(file, SorSample.Build());
             form.Show();
             Call(form, "SaveSorDictionary", file);
-            ((Action<int>)typeof(FormMain).GetField("an", Any).GetValue(null))(1);
+            ((Action<int>)typeof(FormMain).GetField("changeDgvSelectedIndex", Any).GetValue(null))(1);
             return (PrintDocument)typeof(FormMain).GetField("printDocument", Any).GetValue(form);
         }
 
         static FormMain NewForm()
         {
             // The trace-list delegates are static: panes made by other tests are still on them.
-            foreach (string name in new[] { "am", "an", "ao" })
+            foreach (string name in new[] { "sorListChange", "changeDgvSelectedIndex", "sorListRemove" })
             {
                 typeof(FormMain).GetField(name, Any).SetValue(null, null);
             }

@@ -70,11 +70,11 @@ namespace F210_
         {
             SOR_STRUCT item = new SOR_STRUCT(sorFile, tmpFileName,tmpFullPath);
             // Dictionary.Add throws if tmpFullPath is already a key, so opening the same path
-            // twice fails before the am callback runs.
+            // twice fails before the sorListChange callback runs.
             sorList.Add(tmpFullPath, item);
-            if (am != null)
+            if (sorListChange != null)
             {
-                am(tmpFullPath);
+                sorListChange(tmpFullPath);
                
             }
            
@@ -92,9 +92,9 @@ namespace F210_
             SOR_STRUCT item = new SOR_STRUCT(sorFile, sorFile2, tmpFileName, tmpFullPath);
             // As in OpenSORFile, a full path that is already open throws here.
             sorList.Add(tmpFullPath, item);
-            if (am != null)
+            if (sorListChange != null)
             {
-                am(tmpFullPath);
+                sorListChange(tmpFullPath);
             
             }
         }

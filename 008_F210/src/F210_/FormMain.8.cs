@@ -9,11 +9,11 @@ namespace F210_
     public partial class FormMain : Form
     {
         //打开的波形列表增加一项（参数为文件路径）
-        private static Action<string> am;
+        private static Action<string> sorListChange;
         //选中波形列表的第几项（从1开始）
-        private static Action<int> an;
+        private static Action<int> changeDgvSelectedIndex;
         //波形列表删除一项（参数为文件路径）
-        private static Action<string> ao;
+        private static Action<string> sorListRemove;
 
         //事件表中起点、终点事件的索引，以及入端、收端光纤长度（km）
         public static int eventStartIndex = 0;
@@ -39,9 +39,9 @@ namespace F210_
                     {
                         SaveSorDictionary(fileName);
                     }
-                    if (an != null && sorList.Count > 0)
+                    if (changeDgvSelectedIndex != null && sorList.Count > 0)
                     {
-                        an(sorList.Count());
+                        changeDgvSelectedIndex(sorList.Count());
                     }
                 }
             }
@@ -92,9 +92,9 @@ namespace F210_
         {
             // The trace list drops the file first, while the file is still open: the list may show
             // it once more as its selection moves.
-            if (ao != null)
+            if (sorListRemove != null)
             {
-                ao(fullName);
+                sorListRemove(fullName);
             }
             sorList.Remove(fullName);
         }
@@ -106,9 +106,9 @@ namespace F210_
         {
             if (sorList.Count > 0)
             {
-                if (an != null)
+                if (changeDgvSelectedIndex != null)
                 {
-                    an(sorList.Count());
+                    changeDgvSelectedIndex(sorList.Count());
                 }
             }
             else

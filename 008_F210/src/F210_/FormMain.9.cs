@@ -75,8 +75,8 @@ namespace F210_
                 cur.strFullPath = saveFileDialog.FileName;
                 cur.sorFileName = Path.GetFileName(cur.strFullPath);
                 sorList.Add(cur.strFullPath, cur);
-                am(cur.strFullPath);
-                an(sorList.Count);
+                sorListChange(cur.strFullPath);
+                changeDgvSelectedIndex(sorList.Count);
             }
         }
 

@@ -66,25 +66,25 @@ namespace F210_
       {
         // The lock-free add and remove loops retry the compare-exchange until no other thread has
         // changed the delegate field between the read and the swap.
-        System.Action<string> current = am;
+        System.Action<string> current = sorListChange;
         System.Action<string> previous;
         do
         {
           previous = current;
           System.Action<string> updated = (System.Action<string>)System.Delegate.Combine(previous, value);
-          current = System.Threading.Interlocked.CompareExchange<System.Action<string>>(ref am, updated, previous);
+          current = System.Threading.Interlocked.CompareExchange<System.Action<string>>(ref sorListChange, updated, previous);
         }
         while (current != previous);
       }
       remove
       {
-        System.Action<string> current = am;
+        System.Action<string> current = sorListChange;
         System.Action<string> previous;
         do
         {
           previous = current;
           System.Action<string> updated = (System.Action<string>)System.Delegate.Remove(previous, value);
-          current = System.Threading.Interlocked.CompareExchange<System.Action<string>>(ref am, updated, previous);
+          current = System.Threading.Interlocked.CompareExchange<System.Action<string>>(ref sorListChange, updated, previous);
         }
         while (current != previous);
       }
@@ -94,25 +94,25 @@ namespace F210_
     {
       add
       {
-        System.Action<int> current = an;
+        System.Action<int> current = changeDgvSelectedIndex;
         System.Action<int> previous;
         do
         {
           previous = current;
           System.Action<int> updated = (System.Action<int>)System.Delegate.Combine(previous, value);
-          current = System.Threading.Interlocked.CompareExchange<System.Action<int>>(ref an, updated, previous);
+          current = System.Threading.Interlocked.CompareExchange<System.Action<int>>(ref changeDgvSelectedIndex, updated, previous);
         }
         while (current != previous);
       }
       remove
       {
-        System.Action<int> current = an;
+        System.Action<int> current = changeDgvSelectedIndex;
         System.Action<int> previous;
         do
         {
           previous = current;
           System.Action<int> updated = (System.Action<int>)System.Delegate.Remove(previous, value);
-          current = System.Threading.Interlocked.CompareExchange<System.Action<int>>(ref an, updated, previous);
+          current = System.Threading.Interlocked.CompareExchange<System.Action<int>>(ref changeDgvSelectedIndex, updated, previous);
         }
         while (current != previous);
       }
@@ -122,25 +122,25 @@ namespace F210_
     {
       add
       {
-        System.Action<string> current = ao;
+        System.Action<string> current = sorListRemove;
         System.Action<string> previous;
         do
         {
           previous = current;
           System.Action<string> updated = (System.Action<string>)System.Delegate.Combine(previous, value);
-          current = System.Threading.Interlocked.CompareExchange<System.Action<string>>(ref ao, updated, previous);
+          current = System.Threading.Interlocked.CompareExchange<System.Action<string>>(ref sorListRemove, updated, previous);
         }
         while (current != previous);
       }
       remove
       {
-        System.Action<string> current = ao;
+        System.Action<string> current = sorListRemove;
         System.Action<string> previous;
         do
         {
           previous = current;
           System.Action<string> updated = (System.Action<string>)System.Delegate.Remove(previous, value);
-          current = System.Threading.Interlocked.CompareExchange<System.Action<string>>(ref ao, updated, previous);
+          current = System.Threading.Interlocked.CompareExchange<System.Action<string>>(ref sorListRemove, updated, previous);
         }
         while (current != previous);
       }
@@ -343,9 +343,9 @@ namespace F210_
 
       OpenDiffFile(biWaveformFile.Sor1, biWaveformFile.Sor2, biWaveformFile);
 
-      if (an != null)
+      if (changeDgvSelectedIndex != null)
       {
-        an(sorList.Count());
+        changeDgvSelectedIndex(sorList.Count());
       }
     }
 
@@ -445,9 +445,9 @@ namespace F210_
 
         OpenTwoWayFile(biWaveformFile.Sor1, biWaveformFile.Sor2, biWaveformFile);
 
-        if (an != null)
+        if (changeDgvSelectedIndex != null)
         {
-          an(sorList.Count());
+          changeDgvSelectedIndex(sorList.Count());
         }
         return true;
       }
