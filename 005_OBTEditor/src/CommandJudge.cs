@@ -43,9 +43,9 @@ namespace OBTEditor
             m_CommandTag = "Judge";
             m_CommandName = Translator.ResourceMngr.GetString("CommandJudgeJudgeStr");
             m_CommandIcon = "Commands\\Judge\\icon.png";
-            // The judgement list belongs to the parent application command and is shared, so each
-            // new judge step adds its own custom judge to that shared collection. This cast
-            // assumes the parent is an ApplicationCommand.
+            // The parent application command gives each judge step a new list of its judgements,
+            // and the step adds its own custom judge to it. This cast assumes the parent is an
+            // ApplicationCommand.
             m_Judgements = (m_Parent as ApplicationCommand).getJudgements();
 
             m_Judgements.Add(new CustomJudge(m_Editor));
@@ -58,8 +58,8 @@ namespace OBTEditor
 
 
 
-            // The first entry of the shared list becomes the default selection, which may be an
-            // entry added before this command was created.
+            // The first entry of the list becomes the default selection: the application's first
+            // judgement, or this step's custom judge when the application offers none.
             m_Judgement = m_Judgements[0];
             m_Comment = "";
         }

@@ -346,8 +346,8 @@ namespace OBT_GUI
                 obtEditor.New();
                 DataContext = obtEditor;
 
-                // if we enter the MT1X00 page we have to clear the command-detail-page before
-                //   (see Jira issue 573: Final save Icon is greyed out even though changes have been done)
+                // if we enter the MT1X00 page we have to clear the command-detail-page before,
+                //   or the final save icon stays greyed out even though changes have been done
                 m_MT1X00Page.clearCommandDetail();
 
                 mainWindowPage.NavigationService.Navigate(m_MT1X00Page);
