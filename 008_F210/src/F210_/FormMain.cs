@@ -781,7 +781,7 @@ namespace F210_
         frmFullWave.CreateGraph(sorStruct.ptList);
         frmEvents.LoadEventList(ref sorStruct);
         frmPropertie.ChainLoss = chainLoss = frmEvents.totalChainLoss;
-        frmPropertie.SpalORL = spanOrl = CalORL((double)0, sorStruct);
+        frmPropertie.SpalORL = spanOrl = CalORL(0, sorStruct);
         frmPropertie.LoadMetricalInfo(sorStruct.sor);
       }
       else
@@ -794,7 +794,7 @@ namespace F210_
           frmFullWave.CreateGraph(sorStruct.ptList);
           frmEvents.LoadEventList(ref sorStruct);
           frmPropertie.ChainLoss = chainLoss = frmEvents.totalChainLoss;
-          frmPropertie.SpalORL = spanOrl = CalORL((double)0, sorStruct);
+          frmPropertie.SpalORL = spanOrl = CalORL(0, sorStruct);
           frmPropertie.LoadMetricalInfo(sorStruct.sor);
         }
         else

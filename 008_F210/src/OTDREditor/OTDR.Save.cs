@@ -197,36 +197,36 @@ namespace OTDREditor
                         // IOR values are written with six decimals, so 1.4682 becomes "1.468200".
                         // Each key matches at most one suffix, and a key with none of these
                         // suffixes stays empty.
-                        if (kv.Key.EndsWith("W850")) { _text = GetIOR((UInt32)850).ToString(String.Format("F{0}", 6), CultureInfo.InvariantCulture); }
-                        if (kv.Key.EndsWith("W1300")) { _text = GetIOR((UInt32)1300).ToString(String.Format("F{0}", 6), CultureInfo.InvariantCulture); }
-                        if (kv.Key.EndsWith("W1310")) { _text = GetIOR((UInt32)1310).ToString(String.Format("F{0}", 6), CultureInfo.InvariantCulture); }
-                        if (kv.Key.EndsWith("W1550")) { _text = GetIOR((UInt32)1550).ToString(String.Format("F{0}", 6), CultureInfo.InvariantCulture); }
-                        if (kv.Key.EndsWith("W1625")) { _text = GetIOR((UInt32)1625).ToString(String.Format("F{0}", 6), CultureInfo.InvariantCulture); }
-                        if (kv.Key.EndsWith("W1650")) { _text = GetIOR((UInt32)1650).ToString(String.Format("F{0}", 6), CultureInfo.InvariantCulture); }
+                        if (kv.Key.EndsWith("W850")) { _text = GetIOR(850).ToString("F6", CultureInfo.InvariantCulture); }
+                        if (kv.Key.EndsWith("W1300")) { _text = GetIOR(1300).ToString("F6", CultureInfo.InvariantCulture); }
+                        if (kv.Key.EndsWith("W1310")) { _text = GetIOR(1310).ToString("F6", CultureInfo.InvariantCulture); }
+                        if (kv.Key.EndsWith("W1550")) { _text = GetIOR(1550).ToString("F6", CultureInfo.InvariantCulture); }
+                        if (kv.Key.EndsWith("W1625")) { _text = GetIOR(1625).ToString("F6", CultureInfo.InvariantCulture); }
+                        if (kv.Key.EndsWith("W1650")) { _text = GetIOR(1650).ToString("F6", CultureInfo.InvariantCulture); }
                     }
 
                     if (kv.Key.StartsWith(ID_BSC))
                     {
                         // Backscatter values are written with two decimals, so -79.5 becomes
                         // "-79.50".
-                        if (kv.Key.EndsWith("W850")) { _text = GetBSC((UInt32)850).ToString(String.Format("F{0}", 2), CultureInfo.InvariantCulture); }
-						if (kv.Key.EndsWith("W1300")) { _text = GetBSC((UInt32)1300).ToString(String.Format("F{0}", 2), CultureInfo.InvariantCulture); }
-						if (kv.Key.EndsWith("W1310")) { _text = GetBSC((UInt32)1310).ToString(String.Format("F{0}", 2), CultureInfo.InvariantCulture); }
-						if (kv.Key.EndsWith("W1550")) { _text = GetBSC((UInt32)1550).ToString(String.Format("F{0}", 2), CultureInfo.InvariantCulture); }
-						if (kv.Key.EndsWith("W1625")) { _text = GetBSC((UInt32)1625).ToString(String.Format("F{0}", 2), CultureInfo.InvariantCulture); }
-						if (kv.Key.EndsWith("W1650")) { _text = GetBSC((UInt32)1650).ToString(String.Format("F{0}", 2), CultureInfo.InvariantCulture); }
+                        if (kv.Key.EndsWith("W850")) { _text = GetBSC(850).ToString("F2", CultureInfo.InvariantCulture); }
+						if (kv.Key.EndsWith("W1300")) { _text = GetBSC(1300).ToString("F2", CultureInfo.InvariantCulture); }
+						if (kv.Key.EndsWith("W1310")) { _text = GetBSC(1310).ToString("F2", CultureInfo.InvariantCulture); }
+						if (kv.Key.EndsWith("W1550")) { _text = GetBSC(1550).ToString("F2", CultureInfo.InvariantCulture); }
+						if (kv.Key.EndsWith("W1625")) { _text = GetBSC(1625).ToString("F2", CultureInfo.InvariantCulture); }
+						if (kv.Key.EndsWith("W1650")) { _text = GetBSC(1650).ToString("F2", CultureInfo.InvariantCulture); }
 					}
 
 					if (kv.Key.StartsWith(ID_FIBERTYPE))
 					{
 						// Fiber type is looked up per wavelength suffix. The check below must run
 						// after this lookup, because it rewrites the looked-up value.
-						if (kv.Key.EndsWith("W850")) { _text = GetFiberType((UInt32)850); }
-						if (kv.Key.EndsWith("W1300")) { _text = GetFiberType((UInt32)1300); }
-						if (kv.Key.EndsWith("W1310")) { _text = GetFiberType((UInt32)1310); }
-						if (kv.Key.EndsWith("W1550")) { _text = GetFiberType((UInt32)1550); }
-						if (kv.Key.EndsWith("W1625")) { _text = GetFiberType((UInt32)1625); }
-						if (kv.Key.EndsWith("W1650")) { _text = GetFiberType((UInt32)1650); }
+						if (kv.Key.EndsWith("W850")) { _text = GetFiberType(850); }
+						if (kv.Key.EndsWith("W1300")) { _text = GetFiberType(1300); }
+						if (kv.Key.EndsWith("W1310")) { _text = GetFiberType(1310); }
+						if (kv.Key.EndsWith("W1550")) { _text = GetFiberType(1550); }
+						if (kv.Key.EndsWith("W1625")) { _text = GetFiberType(1625); }
+						if (kv.Key.EndsWith("W1650")) { _text = GetFiberType(1650); }
 
 						// GetFiberType's generic "other" value is swapped for the file's own token
 						// for that case. Any other fiber type string is written as returned.
