@@ -664,14 +664,14 @@ namespace F210_
                                 }
                                 yPosTemp += (int)sizef.Height + 3;
                                 g.DrawLine(pen, VERTRES, yPosTemp, e.PageBounds.Width - 40, yPosTemp);
-                                // rowIndex is advanced before the break, so the row just drawn is
-                                // not repeated on the next page.
-                                if ((e.PageBounds.Bottom - yPosTemp) < 71)
+                                // rowIndex is advanced before the return, so the row just drawn is
+                                // not repeated on the next page, which goes on with this trace's table.
+                                if ((e.PageBounds.Bottom - yPosTemp) < 71 && rowIndex + 1 < table.Rows.Count)
                                 {
 
                                     e.HasMorePages = true;
                                     rowIndex++;
-                                    break;
+                                    return;
                                 }
                                 rowIndex++;
                             }

@@ -118,6 +118,34 @@ namespace F210.Tests
         }
 
         [Fact]
+        public void PrintAllCarriesALongEventTableOnToTheNextPages()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".sor");
+            using (FormMain form = NewForm())
+            {
+                PrintDocument doc = OpenSample(form, file);
+                SetConfig.Instance.PrintConfig.bPrintAll = true;
+                var traces = (System.Collections.IDictionary)typeof(FormMain).GetField("sorList", Any).GetValue(form);
+                SOR_STRUCT shown = (SOR_STRUCT)traces[file];
+                // 100 events: more than one page of the table holds.
+                var events = new SOR_EVT_INFO[100];
+                for (int i = 0; i < events.Length; i++) events[i] = shown.sor.KeyEvents.pKeyEventInfo[Math.Min(i, 2)];
+                shown.sor.KeyEvents.pKeyEventInfo = events;
+                shown.sor.KeyEvents.sKeyEventTotalNum = 100;
+
+                List<Bitmap> pages = Print(doc);
+
+                // After the information page, each table page has the two rules of its header, the
+                // first one the title rule too, and every event has its rule under its row.
+                Assert.True(pages.Count > 2);
+                int rules = 0;
+                for (int i = 1; i < pages.Count; i++) rules += GridLines(pages[i]);
+                Assert.Equal(1 + 2 * (pages.Count - 1) + 100, rules);
+            }
+            File.Delete(file);
+        }
+
+        [Fact]
         public void ASaturatedReflectiveEventPrintsWithItsPicture()
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".sor");
