@@ -19,8 +19,8 @@ namespace ACMEditor
     }
 
     /// <summary>
-    /// Joins parameters with commas and no quoting; a parameter containing a comma adds extra
-    /// fields.
+    /// Joins parameters with commas; a parameter containing a comma, a semicolon or a double quote
+    /// is sent as a quoted string (its quotes doubled), so it stays one field.
     /// </summary>
     protected void writeSetupCommand(StreamWriter acm, string command, List<string> paramList) 
     {
@@ -32,7 +32,7 @@ namespace ACMEditor
         {
           param += ",";
         }
-        param += paramList[i];
+        param += paramList[i].IndexOfAny(new[] { ',', ';', '"' }) < 0 ? paramList[i] : "\"" + paramList[i].Replace("\"", "\"\"") + "\"";
       }
       writeCommand(acm, 0, command, param, 0, "", "");
     }

@@ -196,6 +196,12 @@ namespace SetupEditors.Tests
             Assert.Contains("0\tSENS:FIB:IOR " + otdr.IOR + "\t0\t\t\t\r\n", text);
             Assert.Contains("0\tINIT\t0\t\t\t\r\n1\tINIT?\t0\t0\t\t\r\n", text);
             Assert.Contains("0\tTRAC:STOR:SOR trace.sor\t1\t\ttrace.sor\t\r\n", text);
+            // A comma or a quote in a header field is sent inside a quoted string, so the fields keep their places.
+            otdr.OtdrHeaderOperator = "Smith, J";
+            otdr.OtdrHeaderComment = "say \"hi\"";
+            MemoryStream quoted = new MemoryStream();
+            acm.ExportACM(quoted);
+            Assert.Contains("0\tTRAC:HEAD RC,CAB,,,,,1,\"Smith, J\",\"say \"\"hi\"\"\",\t0\t\t\t\r\n", Encoding.UTF8.GetString(quoted.ToArray()));
             MemoryStream comma = new MemoryStream();
             WithDecimalComma(() => acm.ExportACM(comma));
             Assert.Contains("0\tSENS:FIB:IOR " + otdr.IOR.ToString(CultureInfo.InvariantCulture) + "\t", Encoding.UTF8.GetString(comma.ToArray()));
