@@ -316,7 +316,7 @@ namespace F210_
             for (int i = startPageNum; i <= endPageNum; i++)
             {
                 // Renders at 200 dpi; the library takes a 0-based page index.
-                Bitmap pageImage = file.GetPageImage(i - 1, 200.0, PDFPrintContent.OnlyAnnotations);
+                Bitmap pageImage = file.GetPageImage(i - 1, 200.0, PDFPrintContent.DocumentAndAnnotations);
                 // Output path is plain concatenation, so imageOutputPath must end with a
                 // separator; files are named imageName plus page number and format name.
                 pageImage.Save(imageOutputPath + imageName + i.ToString() + "." + imageFormat.ToString(), imageFormat);

@@ -30,7 +30,7 @@ namespace O2S.Components.PDFRender4NET
             return new PDFFile(path);
         }
 
-        // pageIndex is 0-based; the page is drawn on white at the given resolution.
+        // pageIndex is 0-based; the page (or only its annotations) is drawn on white at the given resolution.
         public Bitmap GetPageImage(int pageIndex, double dpi, PDFPrintContent content)
         {
             using (var reader = DocLib.Instance.GetDocReader(path, new PageDimensions(dpi / 72.0)))
@@ -39,6 +39,18 @@ namespace O2S.Components.PDFRender4NET
                 int width = page.GetPageWidth();
                 int height = page.GetPageHeight();
                 byte[] bgra = page.GetImage(RenderFlags.RenderAnnotations);
+                if (content == PDFPrintContent.OnlyAnnotations)
+                {
+                    // What the annotations add: the pixels that differ from the page drawn without them.
+                    byte[] document = page.GetImage((RenderFlags)0);
+                    for (int i = 0; i < bgra.Length; i += 4)
+                    {
+                        if (BitConverter.ToInt32(bgra, i) == BitConverter.ToInt32(document, i))
+                        {
+                            bgra[i + 3] = 0;
+                        }
+                    }
+                }
                 using (Bitmap raw = new Bitmap(width, height, PixelFormat.Format32bppArgb))
                 {
                     BitmapData data = raw.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
